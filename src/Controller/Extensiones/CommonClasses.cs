@@ -7,7 +7,6 @@ using DalveRo.View;
 using System.Data;
 using DalveRo.View.LogIn;
 using DalveRo.View.RestaurarContra.Metodos;
-using DalveRo.View.RestaurarContra.ModificarContra;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows;

@@ -87,15 +87,14 @@ namespace DalveRo.Controller.First_Use
                                 objNuevaVista.BringToFront();
 
                                 objNuevaVista.ShowDialog();
-
-                                MessageBox.Show("El nuevo usuario se ingreso exitosamente", "Proceso Exitoso", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                MessageBox.Show("Bienvenido @" + objUsuarioIngresado.User, "Nuevo Administrador", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-                                LogInVista objLogin = new LogInVista();
-                                objLogin.Show();
-                                this.objFirstUse.Hide();
                             }
+
                             MessageBox.Show("El nuevo usuario se ingreso exitosamente", "Proceso Exitoso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show("Bienvenido @" + objUsuarioIngresado.User, "Nuevo Administrador", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                            LogInVista objLogin = new LogInVista();
+                            objLogin.Show();
+                            this.objFirstUse.Hide();
                         }
                         else if (resp2 == 0)
                         {

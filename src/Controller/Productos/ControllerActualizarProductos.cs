@@ -28,7 +28,7 @@ using System.Windows.Forms;
 
             private void LlenarComboCategoria()
             {
-                var inventarioDAO = new DAOInventario();
+                var inventarioDAO = new DAOProductos();
 
                 DataSet data = inventarioDAO.ObtenerCategoria();
                 objVista.cmbCategoriaAc.DataSource = data.Tables["Categoria"];

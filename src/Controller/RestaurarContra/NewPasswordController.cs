@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DalveRo.Model.DAO;
-using DalveRo.Model.Entidades.DB.Logic;
 using DalveRo.View.RestaurarContra;
 using DalveRo.Controller.Extensiones;
 

@@ -6,9 +6,6 @@ using DalveRo.View.RestaurarContra.Metodos;
 using DalveRo.View.RestaurarContra;
 using DalveRo.View.Usuario;
 using DalveRo.Controller.Extensiones;
-using DalveRo.Model.Entidades.DB;
-using DalveRo.Controller.Login;
-using DalveRo.View.Login;
 using System.Data;
 
 namespace DalveRo.Controller.Usuarios

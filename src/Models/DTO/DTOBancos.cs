@@ -1,5 +1,5 @@
 using System;
-using DalveRo.Model;
+using DalveRo.Model.DAO;
 
 namespace DalveRo.Models.DTO
 {

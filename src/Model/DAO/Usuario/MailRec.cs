@@ -6,8 +6,10 @@ using System.Data;
 
 namespace DalveRo.Model.DAO.Usuario
 {
-    class MailRec : dbContext
+    class MailRec : RecMail
     {
+        public string recPin; // Ultimo PIN enviado, para el usuario en Usuario
+
         public string mailRecPass(string mailUserReqMail)
         {
             SqlCommand SelectCmd = new SqlCommand();
@@ -24,7 +26,8 @@ namespace DalveRo.Model.DAO.Usuario
                     string person = info.GetString(6) + " " + info.GetString(7);
 
                     // Pin a enviar
-                    string recPin = "9196";
+                    recPin = PinGenerator();
+                    Usuario = mailUserReqMail;
                     string mailDest = info.GetString(11);
 
                     SuppMail sendRecMail = new SuppMail();

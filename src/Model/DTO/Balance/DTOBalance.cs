@@ -1,0 +1,8 @@
+using DalveRo.Model.DAO;
+
+namespace DalveRo.Model.DTO.Balance
+{
+    class DTOBalance : dbContext
+    {
+    }
+}
