@@ -55,6 +55,26 @@ namespace DalveRo.Tests
 
         public static bool Saw(string part) => Shown.Any(s => s.Contains(part));
 
+        /// <summary>Raises a control's event as the user's action would, e.g. Raise(txt, "OnKeyPress", args).</summary>
+        public static void Raise(object control, string onEvent, EventArgs e) =>
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        /// <summary>Makes the first row whose cell <paramref name="column"/> shows <paramref name="value"/> the current row.</summary>
+        public static void Select(DataGridView grid, int column, string value)
+        {
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
+            grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        /// <summary>Types one key into a text box: KeyPress first, then the character unless a handler refused it.</summary>
+        public static bool Type(TextBox box, char key)
+        {
+            var e = new KeyPressEventArgs(key);
+            Raise(box, "OnKeyPress", e);
+            if (!e.Handled) { box.SelectedText = key.ToString(); }
+            return !e.Handled;
+        }
+
         static void Tick(object sender, EventArgs e)
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DalveRo.Controller.Extensiones;
+using DalveRo.Controller.First_Use;
+using DalveRo.View.Dashboard;
+using DalveRo.View.LogIn;
+using DalveRo.View.RestaurarContra.Metodos;
+using Xunit;
+
+namespace DalveRo.Tests
+{
+    public class LogInTests
+    {
+        [Fact]
+        public void FirstUseRegistersTheAdministratorWithQuestionsThenOpensTheLogin()
+        {
+            Db.Scalar("DELETE FROM Respuesta; DELETE FROM InfoUsuario; DELETE FROM Usuarios");
+            Ui.Run(() =>
+            {
+                Ui.On<FirstUseVista>(v =>
+                {
+                    v.txtFirstName.Text = "Rosa"; v.txtFirstLastname.Text = "Flores"; v.txtFirstCorreo.Text = "rosa@tienda.com";
+                    v.txtFirstDUI.Text = "123456789"; v.txtFirstTelefono.Text = "77778888";
+                    v.txtFirstUser.Text = "admin"; v.txtFirstContra.Text = "Clave123"; v.txtFirstContra2.Text = "Clave123";
+                    v.btnRegistrar.PerformClick();
+                });
+                Ui.On<PreguntasVista>(p =>
+                {
+                    p.cmbPregunta1.SelectedIndex = 0; p.cmbPregunta2.SelectedIndex = 1; p.cmbPregunta3.SelectedIndex = 2;
+                    p.txtRespuesta1.Text = "uno"; p.txtRespuesta2.Text = "dos"; p.txtRespuesta3.Text = "tres";
+                    p.btnAgregar.PerformClick();
+                });
+                Ui.On<LogInVista>(l => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); });
+                FirstUseController.DeterminarLogin();
+            });
+            Assert.True(Ui.Saw("Todas las respuesta fueron Agregadas"));
+            Assert.True(Ui.Saw("Nuevo Administrador"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Usuarios WHERE NombreUsuario = @p0 AND IdRol = 1 AND MetodoPreguntas = 1", "admin"));
+            Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM Respuesta WHERE NombreUsuario = @p0", "admin"));
+            Assert.True(Db.Login("admin", "Clave123"));
+        }
+
+        [Fact]
+        public void FirstUseRefusesEmptyFields()
+        {
+            Ui.Run(() => Ui.Open(new FirstUseVista()).btnRegistrar.PerformClick());
+            Assert.True(Ui.Saw("03-US"));
+        }
+
+        [Fact]
+        public void LoginOpensTheDashboardAndShowsOrHidesThePassword()
+        {
+            Db.Usuario("cajero2", "Cajero#2", 2);
+            bool dashboard = false;
+            Ui.Run(() =>
+            {
+                var login = Ui.Open(new LogInVista());
+                Assert.True(login.txtContraseña.UseSystemPasswordChar);
+                login.btnMostrar.PerformClick();
+                Assert.False(login.txtContraseña.UseSystemPasswordChar);
+                login.txtUsuario.Text = "cajero2"; login.txtContraseña.Text = "Cajero#2";
+                Ui.On<DashboardVista>(d => { dashboard = true; d.Close(); });
+                login.btnIngresar.PerformClick();
+            });
+            Assert.True(Ui.Saw("Inicio exitoso"));
+            Assert.True(dashboard);
+            Assert.Equal("cajero2", SessionVar.Username);
+            Assert.Equal(2, SessionVar.RoleId);
+        }
+
+        [Fact]
+        public void LoginRefusesEmptyFieldsAndWrongPasswords()
+        {
+            Db.Usuario("cajero3", "Cajero#3", 2);
+            Ui.Run(() =>
+            {
+                var login = Ui.Open(new LogInVista());
+                login.btnIngresar.PerformClick();
+                login.txtUsuario.Text = "cajero3"; login.txtContraseña.Text = "otra";
+                login.btnIngresar.PerformClick();
+            });
+            Assert.Equal(new[] { "Proceso Interrumpido: 02-LO", "Error al iniciar sesión: 01-LO" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf("LO") + 2)));
+        }
+
+        [Fact]
+        public void ConnectionTestReportsTheServer()
+        {
+            Ui.Run(() => Ui.Open(new LogInVista()).toolTest.PerformClick());
+            Assert.True(Ui.Saw("Conexión exitosa"));
+        }
+
+        [Fact]
+        public void HelpOpensTheSiteInTheBrowser()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), browser = Path.Combine(dir, "browser"), url = Path.Combine(dir, "url");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + url + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            Ui.Run(() => Ui.Open(new LogInVista()).btnAyuda.PerformClick());
+            for (int i = 0; i < 100 && !File.Exists(url); i++) Thread.Sleep(100);
+            Assert.Equal("https://gestion-tienda.example/download.html", File.ReadAllText(url).Trim());
+        }
+
+        [Fact]
+        public void ExitClosesTheLogin()
+        {
+            LogInVista login = null;
+            Ui.Run(() => { login = Ui.Open(new LogInVista()); login.btnExit.PerformClick(); Application.DoEvents(); });
+            Assert.False(login.Visible);
+        }
+    }
+}
