@@ -7,4 +7,5 @@ cd "$(dirname "$0")"
 mkdir -p var
 dotnet build src/DalveRo.csproj -nologo -v q
 start_servers 14330 var/DalveRo.db 2525 var/mail var
-MONO_IOMAP=all exec mono src/bin/Debug/net48/DalveRo.exe
+cd stubs/browser # the help button's launcher (see its file)
+MONO_IOMAP=all exec mono ../../src/bin/Debug/net48/DalveRo.exe

@@ -39,7 +39,13 @@ namespace DalveRo.Tests
             Assert.Equal(1, dao.AgregarPreguntas());
         }
 
-        public static bool Login(string usuario, string contra) =>
-            new DAOLogIn { Username = usuario, Password = new CommonClasses().sha256(contra) }.ValidarLogin();
+        /// <summary>Checks a password through DAOLogIn, leaving the session's user as it was.</summary>
+        public static bool Login(string usuario, string contra)
+        {
+            string sesion = SessionVar.Username;
+            bool valido = new DAOLogIn { Username = usuario, Password = new CommonClasses().sha256(contra) }.ValidarLogin();
+            SessionVar.Username = sesion;
+            return valido;
+        }
     }
 }

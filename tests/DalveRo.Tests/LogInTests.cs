@@ -100,6 +100,7 @@ namespace DalveRo.Tests
             File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + url + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
             Environment.SetEnvironmentVariable("BROWSER", browser);
+            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/browser");
             Ui.Run(() => Ui.Open(new LogInVista()).btnAyuda.PerformClick());
             for (int i = 0; i < 100 && !File.Exists(url); i++) Thread.Sleep(100);
             Assert.Equal("https://gestion-tienda.example/download.html", File.ReadAllText(url).Trim());

@@ -39,10 +39,11 @@ namespace DalveRo.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromSeconds(60))) throw new TimeoutException("job still open after: " + string.Join(" | ", Shown));
             actions.Clear();
-            if (failure != null) throw new Exception("job failed", failure);
+            if (failure != null) throw new Exception("job failed after: " + string.Join(" | ", Shown), failure);
         }
 
         /// <summary>Shows a form so that its Load handlers run.</summary>
@@ -91,7 +92,12 @@ namespace DalveRo.Tests
                     }
                     else if (actions.TryGetValue(f.GetType(), out var action))
                     {
-                        action(f);
+                        // Run after this Tick returns: Mono fires no Tick while one runs, and the action may open dialogs.
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try { action(f); }
+                            catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+                        }));
                     }
                     else handled.Remove(f);
                 }

@@ -198,9 +198,9 @@ namespace DalveRo.Controller.ControllerBancos
             {
                 int fila = objbancos.dgvBancos.CurrentRow.Index;
                 objbancos.txtIdBancos.Text = objbancos.dgvBancos[0, fila].Value.ToString();
-                objbancos.cmbCuentaBancaria.SelectedValue = objbancos.dgvBancos[1, fila].Value.ToString();
-                objbancos.cmbTipoTarjeta.SelectedValue = objbancos.dgvBancos[2, fila].Value.ToString();
-                objbancos.cmbTransacion.SelectedValue = objbancos.dgvBancos[3, fila].Value.ToString();
+                objbancos.cmbCuentaBancaria.SelectedValue = objbancos.dgvBancos[1, fila].Value;
+                objbancos.cmbTipoTarjeta.SelectedValue = objbancos.dgvBancos[2, fila].Value;
+                objbancos.cmbTransacion.SelectedValue = objbancos.dgvBancos[3, fila].Value;
                 objbancos.txtConceptoTransacion.Text = objbancos.dgvBancos[4, fila].Value.ToString();
                 // The grid value is turned into text and parsed back in the current culture.
                 objbancos.dtpFechaBanco.Value = DateTime.Parse(objbancos.dgvBancos[5, fila].Value.ToString());

@@ -205,7 +205,7 @@ namespace DalveRo.Controller.Efectivo
                 int index = objVista.dgvEfectivo.CurrentRow.Index;
 
                 objVista.txtIdEfectivo.Text = objVista.dgvEfectivo[0, index].Value.ToString();
-                objVista.cmbIdTipoTransacción.SelectedValue = objVista.dgvEfectivo[1, index].Value.ToString();
+                objVista.cmbIdTipoTransacción.SelectedValue = objVista.dgvEfectivo[1, index].Value;
 
                 objVista.txtConcepto.Text = objVista.dgvEfectivo[3, index].Value.ToString();
 

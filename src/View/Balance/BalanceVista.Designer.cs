@@ -34,136 +34,85 @@ namespace DalveRo.Balance
             this.label8 = new System.Windows.Forms.Label();
             this.cmbTotalPasivoPatrimonio = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 18);
             this.label1.Name = "label1";
             this.label1.Text = "Efectivo:";
-            // 
-            // cmbEfectivoBalance
-            // 
             this.cmbEfectivoBalance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbEfectivoBalance.FormattingEnabled = true;
             this.cmbEfectivoBalance.Location = new System.Drawing.Point(206, 15);
             this.cmbEfectivoBalance.Name = "cmbEfectivoBalance";
             this.cmbEfectivoBalance.Size = new System.Drawing.Size(170, 21);
             this.cmbEfectivoBalance.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 48);
             this.label2.Name = "label2";
             this.label2.Text = "Bancos:";
-            // 
-            // cmbBancosBalance
-            // 
             this.cmbBancosBalance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbBancosBalance.FormattingEnabled = true;
             this.cmbBancosBalance.Location = new System.Drawing.Point(206, 45);
             this.cmbBancosBalance.Name = "cmbBancosBalance";
             this.cmbBancosBalance.Size = new System.Drawing.Size(170, 21);
             this.cmbBancosBalance.TabIndex = 1;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(12, 78);
             this.label3.Name = "label3";
             this.label3.Text = "Inventario:";
-            // 
-            // cmbInventarioBalance
-            // 
             this.cmbInventarioBalance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbInventarioBalance.FormattingEnabled = true;
             this.cmbInventarioBalance.Location = new System.Drawing.Point(206, 75);
             this.cmbInventarioBalance.Name = "cmbInventarioBalance";
             this.cmbInventarioBalance.Size = new System.Drawing.Size(170, 21);
             this.cmbInventarioBalance.TabIndex = 2;
-            // 
-            // label4
-            // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(12, 108);
             this.label4.Name = "label4";
             this.label4.Text = "Activo fijo:";
-            // 
-            // cmbActivoFijoBalance
-            // 
             this.cmbActivoFijoBalance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbActivoFijoBalance.FormattingEnabled = true;
             this.cmbActivoFijoBalance.Location = new System.Drawing.Point(206, 105);
             this.cmbActivoFijoBalance.Name = "cmbActivoFijoBalance";
             this.cmbActivoFijoBalance.Size = new System.Drawing.Size(170, 21);
             this.cmbActivoFijoBalance.TabIndex = 3;
-            // 
-            // label5
-            // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(12, 138);
             this.label5.Name = "label5";
             this.label5.Text = "Cuentas por pagar:";
-            // 
-            // cmbCuentasPagarBalance
-            // 
             this.cmbCuentasPagarBalance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbCuentasPagarBalance.FormattingEnabled = true;
             this.cmbCuentasPagarBalance.Location = new System.Drawing.Point(206, 135);
             this.cmbCuentasPagarBalance.Name = "cmbCuentasPagarBalance";
             this.cmbCuentasPagarBalance.Size = new System.Drawing.Size(170, 21);
             this.cmbCuentasPagarBalance.TabIndex = 4;
-            // 
-            // label6
-            // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(12, 168);
             this.label6.Name = "label6";
             this.label6.Text = "Total activo:";
-            // 
-            // cmbTotalActivo
-            // 
             this.cmbTotalActivo.FormattingEnabled = true;
             this.cmbTotalActivo.Location = new System.Drawing.Point(206, 165);
             this.cmbTotalActivo.Name = "cmbTotalActivo";
             this.cmbTotalActivo.Size = new System.Drawing.Size(170, 21);
             this.cmbTotalActivo.TabIndex = 5;
-            // 
-            // label7
-            // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(12, 198);
             this.label7.Name = "label7";
             this.label7.Text = "Capital:";
-            // 
-            // cmbCapital
-            // 
             this.cmbCapital.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbCapital.FormattingEnabled = true;
             this.cmbCapital.Location = new System.Drawing.Point(206, 195);
             this.cmbCapital.Name = "cmbCapital";
             this.cmbCapital.Size = new System.Drawing.Size(170, 21);
             this.cmbCapital.TabIndex = 6;
-            // 
-            // label8
-            // 
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(12, 228);
             this.label8.Name = "label8";
             this.label8.Text = "Total pasivo y patrimonio:";
-            // 
-            // cmbTotalPasivoPatrimonio
-            // 
             this.cmbTotalPasivoPatrimonio.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTotalPasivoPatrimonio.FormattingEnabled = true;
             this.cmbTotalPasivoPatrimonio.Location = new System.Drawing.Point(206, 225);
             this.cmbTotalPasivoPatrimonio.Name = "cmbTotalPasivoPatrimonio";
             this.cmbTotalPasivoPatrimonio.Size = new System.Drawing.Size(170, 21);
             this.cmbTotalPasivoPatrimonio.TabIndex = 7;
-            // 
-            // BalanceVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(400, 270);

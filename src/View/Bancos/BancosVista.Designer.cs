@@ -44,154 +44,94 @@ namespace DalveRo.Bancos
             ((System.ComponentModel.ISupportInitialize)(this.dgvBancos)).BeginInit();
             this.menuBancos.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 48);
             this.label1.Name = "label1";
             this.label1.Text = "Id:";
-            // 
-            // txtIdBancos
-            // 
             this.txtIdBancos.Location = new System.Drawing.Point(136, 45);
             this.txtIdBancos.Name = "txtIdBancos";
             this.txtIdBancos.Size = new System.Drawing.Size(80, 20);
             this.txtIdBancos.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 78);
             this.label2.Name = "label2";
             this.label2.Text = "Cuenta bancaria:";
-            // 
-            // cmbCuentaBancaria
-            // 
             this.cmbCuentaBancaria.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbCuentaBancaria.FormattingEnabled = true;
             this.cmbCuentaBancaria.Location = new System.Drawing.Point(136, 75);
             this.cmbCuentaBancaria.Name = "cmbCuentaBancaria";
             this.cmbCuentaBancaria.Size = new System.Drawing.Size(200, 21);
             this.cmbCuentaBancaria.TabIndex = 1;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(12, 108);
             this.label3.Name = "label3";
             this.label3.Text = "Tipo de tarjeta:";
-            // 
-            // cmbTipoTarjeta
-            // 
             this.cmbTipoTarjeta.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTipoTarjeta.FormattingEnabled = true;
             this.cmbTipoTarjeta.Location = new System.Drawing.Point(136, 105);
             this.cmbTipoTarjeta.Name = "cmbTipoTarjeta";
             this.cmbTipoTarjeta.Size = new System.Drawing.Size(200, 21);
             this.cmbTipoTarjeta.TabIndex = 2;
-            // 
-            // label4
-            // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(12, 138);
             this.label4.Name = "label4";
             this.label4.Text = "Transacción:";
-            // 
-            // cmbTransacion
-            // 
             this.cmbTransacion.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTransacion.FormattingEnabled = true;
             this.cmbTransacion.Location = new System.Drawing.Point(136, 135);
             this.cmbTransacion.Name = "cmbTransacion";
             this.cmbTransacion.Size = new System.Drawing.Size(200, 21);
             this.cmbTransacion.TabIndex = 3;
-            // 
-            // label5
-            // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(12, 168);
             this.label5.Name = "label5";
             this.label5.Text = "Concepto:";
-            // 
-            // txtConceptoTransacion
-            // 
             this.txtConceptoTransacion.Location = new System.Drawing.Point(136, 165);
             this.txtConceptoTransacion.Name = "txtConceptoTransacion";
             this.txtConceptoTransacion.Size = new System.Drawing.Size(200, 20);
             this.txtConceptoTransacion.TabIndex = 4;
-            // 
-            // label6
-            // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(12, 198);
             this.label6.Name = "label6";
             this.label6.Text = "Fecha:";
-            // 
-            // dtpFechaBanco
-            // 
             this.dtpFechaBanco.Location = new System.Drawing.Point(136, 195);
             this.dtpFechaBanco.Name = "dtpFechaBanco";
             this.dtpFechaBanco.Size = new System.Drawing.Size(200, 20);
             this.dtpFechaBanco.TabIndex = 5;
-            // 
-            // label7
-            // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(12, 228);
             this.label7.Name = "label7";
             this.label7.Text = "Monto:";
-            // 
-            // txtMontoTransacion
-            // 
             this.txtMontoTransacion.Location = new System.Drawing.Point(136, 225);
             this.txtMontoTransacion.Name = "txtMontoTransacion";
             this.txtMontoTransacion.Size = new System.Drawing.Size(200, 20);
             this.txtMontoTransacion.TabIndex = 6;
-            // 
-            // btnAgregarBancos
-            // 
             this.btnAgregarBancos.Location = new System.Drawing.Point(12, 265);
             this.btnAgregarBancos.Name = "btnAgregarBancos";
             this.btnAgregarBancos.Size = new System.Drawing.Size(100, 23);
             this.btnAgregarBancos.TabIndex = 7;
             this.btnAgregarBancos.Text = "Agregar";
             this.btnAgregarBancos.UseVisualStyleBackColor = true;
-            // 
-            // btnActualizarBanos
-            // 
             this.btnActualizarBanos.Location = new System.Drawing.Point(122, 265);
             this.btnActualizarBanos.Name = "btnActualizarBanos";
             this.btnActualizarBanos.Size = new System.Drawing.Size(100, 23);
             this.btnActualizarBanos.TabIndex = 8;
             this.btnActualizarBanos.Text = "Actualizar";
             this.btnActualizarBanos.UseVisualStyleBackColor = true;
-            // 
-            // btnEliminarBancos
-            // 
             this.btnEliminarBancos.Location = new System.Drawing.Point(232, 265);
             this.btnEliminarBancos.Name = "btnEliminarBancos";
             this.btnEliminarBancos.Size = new System.Drawing.Size(100, 23);
             this.btnEliminarBancos.TabIndex = 9;
             this.btnEliminarBancos.Text = "Eliminar";
             this.btnEliminarBancos.UseVisualStyleBackColor = true;
-            // 
-            // label8
-            // 
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(385, 15);
             this.label8.Name = "label8";
             this.label8.Text = "Buscar:";
-            // 
-            // txtBucarBancos
-            // 
             this.txtBucarBancos.Location = new System.Drawing.Point(440, 12);
             this.txtBucarBancos.Name = "txtBucarBancos";
             this.txtBucarBancos.Size = new System.Drawing.Size(250, 20);
             this.txtBucarBancos.TabIndex = 10;
-            // 
-            // dgvBancos
-            // 
             this.dgvBancos.AllowUserToAddRows = false;
             this.dgvBancos.AllowUserToDeleteRows = false;
             this.dgvBancos.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -203,29 +143,17 @@ namespace DalveRo.Bancos
             this.dgvBancos.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvBancos.Size = new System.Drawing.Size(500, 360);
             this.dgvBancos.TabIndex = 11;
-            // 
-            // menuBancos
-            // 
             this.menuBancos.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmsActualizarBancos,
             this.cmsEliminarBancos});
             this.menuBancos.Name = "menuBancos";
             this.menuBancos.Size = new System.Drawing.Size(181, 48);
-            // 
-            // cmsActualizarBancos
-            // 
             this.cmsActualizarBancos.Name = "cmsActualizarBancos";
             this.cmsActualizarBancos.Size = new System.Drawing.Size(180, 22);
             this.cmsActualizarBancos.Text = "Actualizar";
-            // 
-            // cmsEliminarBancos
-            // 
             this.cmsEliminarBancos.Name = "cmsEliminarBancos";
             this.cmsEliminarBancos.Size = new System.Drawing.Size(180, 22);
             this.cmsEliminarBancos.Text = "Eliminar";
-            // 
-            // BancosVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(900, 420);

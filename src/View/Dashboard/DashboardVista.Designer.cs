@@ -23,54 +23,36 @@ namespace DalveRo.View.Dashboard
             this.btnBalance = new System.Windows.Forms.Button();
             this.btnProductos = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // btnUsuarios
-            // 
             this.btnUsuarios.Location = new System.Drawing.Point(30, 15);
             this.btnUsuarios.Name = "btnUsuarios";
             this.btnUsuarios.Size = new System.Drawing.Size(200, 30);
             this.btnUsuarios.TabIndex = 0;
             this.btnUsuarios.Text = "Usuarios";
             this.btnUsuarios.UseVisualStyleBackColor = true;
-            // 
-            // btnEfectivo
-            // 
             this.btnEfectivo.Location = new System.Drawing.Point(30, 55);
             this.btnEfectivo.Name = "btnEfectivo";
             this.btnEfectivo.Size = new System.Drawing.Size(200, 30);
             this.btnEfectivo.TabIndex = 1;
             this.btnEfectivo.Text = "Efectivo";
             this.btnEfectivo.UseVisualStyleBackColor = true;
-            // 
-            // btnBancos
-            // 
             this.btnBancos.Location = new System.Drawing.Point(30, 95);
             this.btnBancos.Name = "btnBancos";
             this.btnBancos.Size = new System.Drawing.Size(200, 30);
             this.btnBancos.TabIndex = 2;
             this.btnBancos.Text = "Bancos";
             this.btnBancos.UseVisualStyleBackColor = true;
-            // 
-            // btnBalance
-            // 
             this.btnBalance.Location = new System.Drawing.Point(30, 135);
             this.btnBalance.Name = "btnBalance";
             this.btnBalance.Size = new System.Drawing.Size(200, 30);
             this.btnBalance.TabIndex = 3;
             this.btnBalance.Text = "Balance general";
             this.btnBalance.UseVisualStyleBackColor = true;
-            // 
-            // btnProductos
-            // 
             this.btnProductos.Location = new System.Drawing.Point(30, 175);
             this.btnProductos.Name = "btnProductos";
             this.btnProductos.Size = new System.Drawing.Size(200, 30);
             this.btnProductos.TabIndex = 4;
             this.btnProductos.Text = "Productos";
             this.btnProductos.UseVisualStyleBackColor = true;
-            // 
-            // DashboardVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(260, 225);

@@ -35,123 +35,75 @@ namespace DalveRo.Efectivo
             this.dgvEfectivo = new System.Windows.Forms.DataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.dgvEfectivo)).BeginInit();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 48);
             this.label1.Name = "label1";
             this.label1.Text = "Id:";
-            // 
-            // txtIdEfectivo
-            // 
             this.txtIdEfectivo.Location = new System.Drawing.Point(164, 45);
             this.txtIdEfectivo.Name = "txtIdEfectivo";
             this.txtIdEfectivo.ReadOnly = true;
             this.txtIdEfectivo.Size = new System.Drawing.Size(80, 20);
             this.txtIdEfectivo.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 78);
             this.label2.Name = "label2";
             this.label2.Text = "Tipo de transacción:";
-            // 
-            // cmbIdTipoTransacción
-            // 
             this.cmbIdTipoTransacción.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbIdTipoTransacción.FormattingEnabled = true;
             this.cmbIdTipoTransacción.Location = new System.Drawing.Point(164, 75);
             this.cmbIdTipoTransacción.Name = "cmbIdTipoTransacción";
             this.cmbIdTipoTransacción.Size = new System.Drawing.Size(200, 21);
             this.cmbIdTipoTransacción.TabIndex = 1;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(12, 108);
             this.label3.Name = "label3";
             this.label3.Text = "Fecha:";
-            // 
-            // dtFecha
-            // 
             this.dtFecha.Location = new System.Drawing.Point(164, 105);
             this.dtFecha.Name = "dtFecha";
             this.dtFecha.Size = new System.Drawing.Size(200, 20);
             this.dtFecha.TabIndex = 2;
-            // 
-            // label4
-            // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(12, 138);
             this.label4.Name = "label4";
             this.label4.Text = "Concepto:";
-            // 
-            // txtConcepto
-            // 
             this.txtConcepto.Location = new System.Drawing.Point(164, 135);
             this.txtConcepto.Name = "txtConcepto";
             this.txtConcepto.Size = new System.Drawing.Size(200, 20);
             this.txtConcepto.TabIndex = 3;
-            // 
-            // label5
-            // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(12, 168);
             this.label5.Name = "label5";
             this.label5.Text = "Monto:";
-            // 
-            // txtMonto
-            // 
             this.txtMonto.Location = new System.Drawing.Point(164, 165);
             this.txtMonto.Name = "txtMonto";
             this.txtMonto.Size = new System.Drawing.Size(200, 20);
             this.txtMonto.TabIndex = 4;
-            // 
-            // btnGuardar
-            // 
             this.btnGuardar.Location = new System.Drawing.Point(12, 205);
             this.btnGuardar.Name = "btnGuardar";
             this.btnGuardar.Size = new System.Drawing.Size(110, 23);
             this.btnGuardar.TabIndex = 5;
             this.btnGuardar.Text = "Guardar";
             this.btnGuardar.UseVisualStyleBackColor = true;
-            // 
-            // btnActualizar
-            // 
             this.btnActualizar.Location = new System.Drawing.Point(132, 205);
             this.btnActualizar.Name = "btnActualizar";
             this.btnActualizar.Size = new System.Drawing.Size(110, 23);
             this.btnActualizar.TabIndex = 6;
             this.btnActualizar.Text = "Actualizar";
             this.btnActualizar.UseVisualStyleBackColor = true;
-            // 
-            // btnEliminar
-            // 
             this.btnEliminar.Location = new System.Drawing.Point(252, 205);
             this.btnEliminar.Name = "btnEliminar";
             this.btnEliminar.Size = new System.Drawing.Size(110, 23);
             this.btnEliminar.TabIndex = 7;
             this.btnEliminar.Text = "Eliminar";
             this.btnEliminar.UseVisualStyleBackColor = true;
-            // 
-            // label6
-            // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(385, 15);
             this.label6.Name = "label6";
             this.label6.Text = "Buscar:";
-            // 
-            // txtBucarEfectivo
-            // 
             this.txtBucarEfectivo.Location = new System.Drawing.Point(440, 12);
             this.txtBucarEfectivo.Name = "txtBucarEfectivo";
             this.txtBucarEfectivo.Size = new System.Drawing.Size(250, 20);
             this.txtBucarEfectivo.TabIndex = 8;
-            // 
-            // dgvEfectivo
-            // 
             this.dgvEfectivo.AllowUserToAddRows = false;
             this.dgvEfectivo.AllowUserToDeleteRows = false;
             this.dgvEfectivo.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -162,9 +114,6 @@ namespace DalveRo.Efectivo
             this.dgvEfectivo.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvEfectivo.Size = new System.Drawing.Size(500, 360);
             this.dgvEfectivo.TabIndex = 9;
-            // 
-            // EfectivoVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(900, 420);

@@ -37,146 +37,86 @@ namespace DalveRo.View.LogIn
             this.txtFirstContra2 = new System.Windows.Forms.TextBox();
             this.btnRegistrar = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 18);
             this.label1.Name = "label1";
             this.label1.Text = "Nombre:";
-            // 
-            // txtFirstName
-            // 
             this.txtFirstName.Location = new System.Drawing.Point(171, 15);
             this.txtFirstName.Name = "txtFirstName";
             this.txtFirstName.Size = new System.Drawing.Size(200, 20);
             this.txtFirstName.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 48);
             this.label2.Name = "label2";
             this.label2.Text = "Apellido:";
-            // 
-            // txtFirstLastname
-            // 
             this.txtFirstLastname.Location = new System.Drawing.Point(171, 45);
             this.txtFirstLastname.Name = "txtFirstLastname";
             this.txtFirstLastname.Size = new System.Drawing.Size(200, 20);
             this.txtFirstLastname.TabIndex = 1;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(12, 78);
             this.label3.Name = "label3";
             this.label3.Text = "Correo:";
-            // 
-            // txtFirstCorreo
-            // 
             this.txtFirstCorreo.Location = new System.Drawing.Point(171, 75);
             this.txtFirstCorreo.Name = "txtFirstCorreo";
             this.txtFirstCorreo.Size = new System.Drawing.Size(200, 20);
             this.txtFirstCorreo.TabIndex = 2;
-            // 
-            // label4
-            // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(12, 108);
             this.label4.Name = "label4";
             this.label4.Text = "DUI:";
-            // 
-            // txtFirstDUI
-            // 
             this.txtFirstDUI.Location = new System.Drawing.Point(171, 105);
             this.txtFirstDUI.Name = "txtFirstDUI";
             this.txtFirstDUI.Size = new System.Drawing.Size(200, 20);
             this.txtFirstDUI.TabIndex = 3;
-            // 
-            // label5
-            // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(12, 138);
             this.label5.Name = "label5";
             this.label5.Text = "Teléfono:";
-            // 
-            // txtFirstTelefono
-            // 
             this.txtFirstTelefono.Location = new System.Drawing.Point(171, 135);
             this.txtFirstTelefono.Name = "txtFirstTelefono";
             this.txtFirstTelefono.Size = new System.Drawing.Size(200, 20);
             this.txtFirstTelefono.TabIndex = 4;
-            // 
-            // label6
-            // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(12, 168);
             this.label6.Name = "label6";
             this.label6.Text = "Fecha de nacimiento:";
-            // 
-            // dptFirstBirthday
-            // 
             this.dptFirstBirthday.Location = new System.Drawing.Point(171, 165);
             this.dptFirstBirthday.Name = "dptFirstBirthday";
             this.dptFirstBirthday.Size = new System.Drawing.Size(200, 20);
             this.dptFirstBirthday.TabIndex = 5;
-            // 
-            // label7
-            // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(12, 198);
             this.label7.Name = "label7";
             this.label7.Text = "Usuario:";
-            // 
-            // txtFirstUser
-            // 
             this.txtFirstUser.Location = new System.Drawing.Point(171, 195);
             this.txtFirstUser.Name = "txtFirstUser";
             this.txtFirstUser.Size = new System.Drawing.Size(200, 20);
             this.txtFirstUser.TabIndex = 6;
-            // 
-            // label8
-            // 
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(12, 228);
             this.label8.Name = "label8";
             this.label8.Text = "Contraseña:";
-            // 
-            // txtFirstContra
-            // 
             this.txtFirstContra.Location = new System.Drawing.Point(171, 225);
             this.txtFirstContra.Name = "txtFirstContra";
             this.txtFirstContra.Size = new System.Drawing.Size(200, 20);
             this.txtFirstContra.TabIndex = 7;
             this.txtFirstContra.UseSystemPasswordChar = true;
-            // 
-            // label9
-            // 
             this.label9.AutoSize = true;
             this.label9.Location = new System.Drawing.Point(12, 258);
             this.label9.Name = "label9";
             this.label9.Text = "Confirmar contraseña:";
-            // 
-            // txtFirstContra2
-            // 
             this.txtFirstContra2.Location = new System.Drawing.Point(171, 255);
             this.txtFirstContra2.Name = "txtFirstContra2";
             this.txtFirstContra2.Size = new System.Drawing.Size(200, 20);
             this.txtFirstContra2.TabIndex = 8;
             this.txtFirstContra2.UseSystemPasswordChar = true;
-            // 
-            // btnRegistrar
-            // 
             this.btnRegistrar.Location = new System.Drawing.Point(171, 290);
             this.btnRegistrar.Name = "btnRegistrar";
             this.btnRegistrar.Size = new System.Drawing.Size(100, 23);
             this.btnRegistrar.TabIndex = 9;
             this.btnRegistrar.Text = "Registrar";
             this.btnRegistrar.UseVisualStyleBackColor = true;
-            // 
-            // FirstUseVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(400, 350);

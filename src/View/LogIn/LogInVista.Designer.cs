@@ -30,9 +30,6 @@ namespace DalveRo.View.LogIn
             this.btnExit = new System.Windows.Forms.Button();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // menuStrip1
-            // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolRecuperar,
             this.toolTest});
@@ -40,86 +37,53 @@ namespace DalveRo.View.LogIn
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(340, 24);
             this.menuStrip1.Text = "menuStrip1";
-            // 
-            // toolRecuperar
-            // 
             this.toolRecuperar.Name = "toolRecuperar";
             this.toolRecuperar.Size = new System.Drawing.Size(140, 20);
             this.toolRecuperar.Text = "Recuperar contraseña";
-            // 
-            // toolTest
-            // 
             this.toolTest.Name = "toolTest";
             this.toolTest.Size = new System.Drawing.Size(110, 20);
             this.toolTest.Text = "Probar conexión";
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 43);
             this.label1.Name = "label1";
             this.label1.Text = "Usuario:";
-            // 
-            // txtUsuario
-            // 
             this.txtUsuario.Location = new System.Drawing.Point(101, 40);
             this.txtUsuario.Name = "txtUsuario";
             this.txtUsuario.Size = new System.Drawing.Size(200, 20);
             this.txtUsuario.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 73);
             this.label2.Name = "label2";
             this.label2.Text = "Contraseña:";
-            // 
-            // txtContraseña
-            // 
             this.txtContraseña.Location = new System.Drawing.Point(101, 70);
             this.txtContraseña.Name = "txtContraseña";
             this.txtContraseña.Size = new System.Drawing.Size(200, 20);
             this.txtContraseña.TabIndex = 1;
             this.txtContraseña.UseSystemPasswordChar = true;
-            // 
-            // btnMostrar
-            // 
             this.btnMostrar.Location = new System.Drawing.Point(101, 100);
             this.btnMostrar.Name = "btnMostrar";
             this.btnMostrar.Size = new System.Drawing.Size(90, 23);
             this.btnMostrar.TabIndex = 2;
             this.btnMostrar.Text = "Mostrar";
             this.btnMostrar.UseVisualStyleBackColor = true;
-            // 
-            // btnIngresar
-            // 
             this.btnIngresar.Location = new System.Drawing.Point(12, 145);
             this.btnIngresar.Name = "btnIngresar";
             this.btnIngresar.Size = new System.Drawing.Size(95, 23);
             this.btnIngresar.TabIndex = 3;
             this.btnIngresar.Text = "Ingresar";
             this.btnIngresar.UseVisualStyleBackColor = true;
-            // 
-            // btnAyuda
-            // 
             this.btnAyuda.Location = new System.Drawing.Point(122, 145);
             this.btnAyuda.Name = "btnAyuda";
             this.btnAyuda.Size = new System.Drawing.Size(95, 23);
             this.btnAyuda.TabIndex = 4;
             this.btnAyuda.Text = "Ayuda";
             this.btnAyuda.UseVisualStyleBackColor = true;
-            // 
-            // btnExit
-            // 
             this.btnExit.Location = new System.Drawing.Point(232, 145);
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new System.Drawing.Size(95, 23);
             this.btnExit.TabIndex = 5;
             this.btnExit.Text = "Salir";
             this.btnExit.UseVisualStyleBackColor = true;
-            // 
-            // LogInVista
-            // 
             this.AcceptButton = this.btnIngresar;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

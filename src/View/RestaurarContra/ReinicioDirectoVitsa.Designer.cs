@@ -28,62 +28,41 @@ namespace DalveRo.View.RestaurarContra
             this.label3 = new System.Windows.Forms.Label();
             this.txtSearch = new System.Windows.Forms.TextBox();
             this.dgvUsuarios = new System.Windows.Forms.DataGridView();
-            this.cmsUsuarios = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuUsuarios = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmReinicioDirecto = new System.Windows.Forms.ToolStripMenuItem();
             this.lblNewContra = new System.Windows.Forms.Label();
             this.lblNewPassword = new System.Windows.Forms.Label();
             this.panelSearch.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvUsuarios)).BeginInit();
-            this.cmsUsuarios.SuspendLayout();
+            this.menuUsuarios.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // lblCredenciales
-            // 
             this.lblCredenciales.AutoSize = true;
             this.lblCredenciales.Location = new System.Drawing.Point(12, 12);
             this.lblCredenciales.Name = "lblCredenciales";
             this.lblCredenciales.Text = "Credenciales de un administrador:";
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 38);
             this.label1.Name = "label1";
             this.label1.Text = "Usuario:";
-            // 
-            // txtUsuario
-            // 
             this.txtUsuario.Location = new System.Drawing.Point(101, 35);
             this.txtUsuario.Name = "txtUsuario";
             this.txtUsuario.Size = new System.Drawing.Size(180, 20);
             this.txtUsuario.TabIndex = 0;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 68);
             this.label2.Name = "label2";
             this.label2.Text = "Contraseña:";
-            // 
-            // txtContra
-            // 
             this.txtContra.Location = new System.Drawing.Point(101, 65);
             this.txtContra.Name = "txtContra";
             this.txtContra.Size = new System.Drawing.Size(180, 20);
             this.txtContra.TabIndex = 1;
             this.txtContra.UseSystemPasswordChar = true;
-            // 
-            // btnComprobar
-            // 
             this.btnComprobar.Location = new System.Drawing.Point(296, 63);
             this.btnComprobar.Name = "btnComprobar";
             this.btnComprobar.Size = new System.Drawing.Size(100, 23);
             this.btnComprobar.TabIndex = 2;
             this.btnComprobar.Text = "Comprobar";
             this.btnComprobar.UseVisualStyleBackColor = true;
-            // 
-            // panelSearch
-            // 
             this.panelSearch.Controls.Add(this.label3);
             this.panelSearch.Controls.Add(this.txtSearch);
             this.panelSearch.Controls.Add(this.dgvUsuarios);
@@ -92,27 +71,18 @@ namespace DalveRo.View.RestaurarContra
             this.panelSearch.Name = "panelSearch";
             this.panelSearch.Size = new System.Drawing.Size(536, 260);
             this.panelSearch.TabIndex = 3;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(0, 5);
             this.label3.Name = "label3";
             this.label3.Text = "Buscar:";
-            // 
-            // txtSearch
-            // 
             this.txtSearch.Location = new System.Drawing.Point(60, 2);
             this.txtSearch.Name = "txtSearch";
             this.txtSearch.Size = new System.Drawing.Size(200, 20);
             this.txtSearch.TabIndex = 4;
-            // 
-            // dgvUsuarios
-            // 
             this.dgvUsuarios.AllowUserToAddRows = false;
             this.dgvUsuarios.AllowUserToDeleteRows = false;
             this.dgvUsuarios.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dgvUsuarios.ContextMenuStrip = this.cmsUsuarios;
+            this.dgvUsuarios.ContextMenuStrip = this.menuUsuarios;
             this.dgvUsuarios.Location = new System.Drawing.Point(0, 30);
             this.dgvUsuarios.MultiSelect = false;
             this.dgvUsuarios.Name = "dgvUsuarios";
@@ -120,38 +90,23 @@ namespace DalveRo.View.RestaurarContra
             this.dgvUsuarios.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvUsuarios.Size = new System.Drawing.Size(536, 228);
             this.dgvUsuarios.TabIndex = 5;
-            // 
-            // cmsUsuarios
-            // 
-            this.cmsUsuarios.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuUsuarios.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmReinicioDirecto});
-            this.cmsUsuarios.Name = "cmsUsuarios";
-            this.cmsUsuarios.Size = new System.Drawing.Size(181, 26);
-            // 
-            // tsmReinicioDirecto
-            // 
+            this.menuUsuarios.Name = "menuUsuarios";
+            this.menuUsuarios.Size = new System.Drawing.Size(181, 26);
             this.tsmReinicioDirecto.Name = "tsmReinicioDirecto";
             this.tsmReinicioDirecto.Size = new System.Drawing.Size(180, 22);
             this.tsmReinicioDirecto.Text = "Reiniciar contraseña";
-            // 
-            // lblNewContra
-            // 
             this.lblNewContra.AutoSize = true;
             this.lblNewContra.Location = new System.Drawing.Point(12, 372);
             this.lblNewContra.Name = "lblNewContra";
             this.lblNewContra.Text = "Nueva contraseña:";
             this.lblNewContra.Visible = false;
-            // 
-            // lblNewPassword
-            // 
             this.lblNewPassword.AutoSize = true;
             this.lblNewPassword.Location = new System.Drawing.Point(150, 372);
             this.lblNewPassword.Name = "lblNewPassword";
             this.lblNewPassword.Text = "";
             this.lblNewPassword.Visible = false;
-            // 
-            // ReinicioDirectoVitsa
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(560, 400);
@@ -170,7 +125,7 @@ namespace DalveRo.View.RestaurarContra
             this.panelSearch.ResumeLayout(false);
             this.panelSearch.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvUsuarios)).EndInit();
-            this.cmsUsuarios.ResumeLayout(false);
+            this.menuUsuarios.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -187,7 +142,7 @@ namespace DalveRo.View.RestaurarContra
         private System.Windows.Forms.Label label3;
         public System.Windows.Forms.TextBox txtSearch;
         public System.Windows.Forms.DataGridView dgvUsuarios;
-        private System.Windows.Forms.ContextMenuStrip cmsUsuarios;
+        private System.Windows.Forms.ContextMenuStrip menuUsuarios;
         public System.Windows.Forms.ToolStripMenuItem tsmReinicioDirecto;
         public System.Windows.Forms.Label lblNewContra;
         public System.Windows.Forms.Label lblNewPassword;

@@ -23,43 +23,28 @@ namespace DalveRo.View.RestaurarContra
             this.PanelRestaurar = new System.Windows.Forms.Panel();
             this.PanelRestaurar.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // btnReinicioDirecto
-            // 
             this.btnReinicioDirecto.Location = new System.Drawing.Point(12, 12);
             this.btnReinicioDirecto.Name = "btnReinicioDirecto";
             this.btnReinicioDirecto.Size = new System.Drawing.Size(165, 23);
             this.btnReinicioDirecto.TabIndex = 0;
             this.btnReinicioDirecto.Text = "Reinicio directo";
             this.btnReinicioDirecto.UseVisualStyleBackColor = true;
-            // 
-            // btnRestaurarEmail
-            // 
             this.btnRestaurarEmail.Location = new System.Drawing.Point(12, 47);
             this.btnRestaurarEmail.Name = "btnRestaurarEmail";
             this.btnRestaurarEmail.Size = new System.Drawing.Size(165, 23);
             this.btnRestaurarEmail.TabIndex = 1;
             this.btnRestaurarEmail.Text = "Por correo";
             this.btnRestaurarEmail.UseVisualStyleBackColor = true;
-            // 
-            // btnRestaurarPreguntas
-            // 
             this.btnRestaurarPreguntas.Location = new System.Drawing.Point(12, 82);
             this.btnRestaurarPreguntas.Name = "btnRestaurarPreguntas";
             this.btnRestaurarPreguntas.Size = new System.Drawing.Size(165, 23);
             this.btnRestaurarPreguntas.TabIndex = 2;
             this.btnRestaurarPreguntas.Text = "Por preguntas";
             this.btnRestaurarPreguntas.UseVisualStyleBackColor = true;
-            // 
-            // PanelRestaurar
-            // 
             this.PanelRestaurar.Location = new System.Drawing.Point(190, 12);
             this.PanelRestaurar.Name = "PanelRestaurar";
             this.PanelRestaurar.Size = new System.Drawing.Size(580, 420);
             this.PanelRestaurar.TabIndex = 3;
-            // 
-            // RestaurarContraVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(785, 445);

@@ -31,23 +31,14 @@ namespace DalveRo.View.Inventario1.Producto
             ((System.ComponentModel.ISupportInitialize)(this.dgvAcProductos)).BeginInit();
             this.menuProductos.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
             this.label1.Text = "Buscar:";
-            // 
-            // txtBucarProducto
-            // 
             this.txtBucarProducto.Location = new System.Drawing.Point(70, 12);
             this.txtBucarProducto.Name = "txtBucarProducto";
             this.txtBucarProducto.Size = new System.Drawing.Size(250, 20);
             this.txtBucarProducto.TabIndex = 0;
-            // 
-            // dgvAcProductos
-            // 
             this.dgvAcProductos.AllowUserToAddRows = false;
             this.dgvAcProductos.AllowUserToDeleteRows = false;
             this.dgvAcProductos.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -59,61 +50,37 @@ namespace DalveRo.View.Inventario1.Producto
             this.dgvAcProductos.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvAcProductos.Size = new System.Drawing.Size(500, 310);
             this.dgvAcProductos.TabIndex = 1;
-            // 
-            // menuProductos
-            // 
             this.menuProductos.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmsEliminar});
             this.menuProductos.Name = "menuProductos";
             this.menuProductos.Size = new System.Drawing.Size(181, 26);
-            // 
-            // cmsEliminar
-            // 
             this.cmsEliminar.Name = "cmsEliminar";
             this.cmsEliminar.Size = new System.Drawing.Size(180, 22);
             this.cmsEliminar.Text = "Eliminar";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(530, 48);
             this.label2.Name = "label2";
             this.label2.Text = "Nombre:";
-            // 
-            // txtNombreProducto
-            // 
             this.txtNombreProducto.Location = new System.Drawing.Point(612, 45);
             this.txtNombreProducto.Name = "txtNombreProducto";
             this.txtNombreProducto.Size = new System.Drawing.Size(200, 20);
             this.txtNombreProducto.TabIndex = 2;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(530, 78);
             this.label3.Name = "label3";
             this.label3.Text = "Categoría:";
-            // 
-            // cmbCategoriaAc
-            // 
             this.cmbCategoriaAc.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbCategoriaAc.FormattingEnabled = true;
             this.cmbCategoriaAc.Location = new System.Drawing.Point(612, 75);
             this.cmbCategoriaAc.Name = "cmbCategoriaAc";
             this.cmbCategoriaAc.Size = new System.Drawing.Size(200, 21);
             this.cmbCategoriaAc.TabIndex = 3;
-            // 
-            // btnActualizarPrroductos
-            // 
             this.btnActualizarPrroductos.Location = new System.Drawing.Point(612, 110);
             this.btnActualizarPrroductos.Name = "btnActualizarPrroductos";
             this.btnActualizarPrroductos.Size = new System.Drawing.Size(100, 23);
             this.btnActualizarPrroductos.TabIndex = 4;
             this.btnActualizarPrroductos.Text = "Actualizar";
             this.btnActualizarPrroductos.UseVisualStyleBackColor = true;
-            // 
-            // ViewActualizarProducto
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(860, 370);

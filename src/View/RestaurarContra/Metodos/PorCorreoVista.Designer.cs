@@ -25,63 +25,39 @@ namespace DalveRo.View.RestaurarContra.Metodos
             this.txtPin = new System.Windows.Forms.TextBox();
             this.btnComprobarPin = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
             this.label1.Text = "Usuario:";
-            // 
-            // txtUsuario
-            // 
             this.txtUsuario.Location = new System.Drawing.Point(80, 12);
             this.txtUsuario.Name = "txtUsuario";
             this.txtUsuario.Size = new System.Drawing.Size(200, 20);
             this.txtUsuario.TabIndex = 0;
-            // 
-            // btnEnviar
-            // 
             this.btnEnviar.Location = new System.Drawing.Point(295, 11);
             this.btnEnviar.Name = "btnEnviar";
             this.btnEnviar.Size = new System.Drawing.Size(100, 23);
             this.btnEnviar.TabIndex = 1;
             this.btnEnviar.Text = "Enviar PIN";
             this.btnEnviar.UseVisualStyleBackColor = true;
-            // 
-            // lblMensaje
-            // 
             this.lblMensaje.AutoSize = true;
             this.lblMensaje.Location = new System.Drawing.Point(12, 45);
             this.lblMensaje.Name = "lblMensaje";
             this.lblMensaje.Text = "";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 75);
             this.label2.Name = "label2";
             this.label2.Text = "PIN:";
-            // 
-            // txtPin
-            // 
             this.txtPin.Location = new System.Drawing.Point(80, 72);
             this.txtPin.MaxLength = 4;
             this.txtPin.Name = "txtPin";
             this.txtPin.Size = new System.Drawing.Size(60, 20);
             this.txtPin.TabIndex = 2;
-            // 
-            // btnComprobarPin
-            // 
             this.btnComprobarPin.Location = new System.Drawing.Point(155, 71);
             this.btnComprobarPin.Name = "btnComprobarPin";
             this.btnComprobarPin.Size = new System.Drawing.Size(110, 23);
             this.btnComprobarPin.TabIndex = 3;
             this.btnComprobarPin.Text = "Comprobar PIN";
             this.btnComprobarPin.UseVisualStyleBackColor = true;
-            // 
-            // PorCorreoVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(560, 150);

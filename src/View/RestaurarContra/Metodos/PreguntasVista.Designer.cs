@@ -37,32 +37,20 @@ namespace DalveRo.View.RestaurarContra.Metodos
             this.btnAgregar = new System.Windows.Forms.Button();
             this.panelPreguntas.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
             this.label1.Text = "Usuario:";
-            // 
-            // txtUsuario
-            // 
             this.txtUsuario.Location = new System.Drawing.Point(108, 12);
             this.txtUsuario.Name = "txtUsuario";
             this.txtUsuario.Size = new System.Drawing.Size(200, 20);
             this.txtUsuario.TabIndex = 0;
-            // 
-            // btnBuscar
-            // 
             this.btnBuscar.Location = new System.Drawing.Point(323, 11);
             this.btnBuscar.Name = "btnBuscar";
             this.btnBuscar.Size = new System.Drawing.Size(100, 23);
             this.btnBuscar.TabIndex = 1;
             this.btnBuscar.Text = "Buscar";
             this.btnBuscar.UseVisualStyleBackColor = true;
-            // 
-            // panelPreguntas
-            // 
             this.panelPreguntas.Controls.Add(this.label2);
             this.panelPreguntas.Controls.Add(this.cmbPregunta1);
             this.panelPreguntas.Controls.Add(this.label3);
@@ -80,108 +68,66 @@ namespace DalveRo.View.RestaurarContra.Metodos
             this.panelPreguntas.Name = "panelPreguntas";
             this.panelPreguntas.Size = new System.Drawing.Size(536, 205);
             this.panelPreguntas.TabIndex = 2;
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(0, 8);
             this.label2.Name = "label2";
             this.label2.Text = "Pregunta 1:";
-            // 
-            // cmbPregunta1
-            // 
             this.cmbPregunta1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPregunta1.FormattingEnabled = true;
             this.cmbPregunta1.Location = new System.Drawing.Point(96, 5);
             this.cmbPregunta1.Name = "cmbPregunta1";
             this.cmbPregunta1.Size = new System.Drawing.Size(430, 21);
             this.cmbPregunta1.TabIndex = 3;
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(0, 41);
             this.label3.Name = "label3";
             this.label3.Text = "Respuesta 1:";
-            // 
-            // txtRespuesta1
-            // 
             this.txtRespuesta1.Location = new System.Drawing.Point(96, 38);
             this.txtRespuesta1.Name = "txtRespuesta1";
             this.txtRespuesta1.Size = new System.Drawing.Size(430, 20);
             this.txtRespuesta1.TabIndex = 4;
-            // 
-            // label4
-            // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(0, 74);
             this.label4.Name = "label4";
             this.label4.Text = "Pregunta 2:";
-            // 
-            // cmbPregunta2
-            // 
             this.cmbPregunta2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPregunta2.FormattingEnabled = true;
             this.cmbPregunta2.Location = new System.Drawing.Point(96, 71);
             this.cmbPregunta2.Name = "cmbPregunta2";
             this.cmbPregunta2.Size = new System.Drawing.Size(430, 21);
             this.cmbPregunta2.TabIndex = 5;
-            // 
-            // label5
-            // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(0, 107);
             this.label5.Name = "label5";
             this.label5.Text = "Respuesta 2:";
-            // 
-            // txtRespuesta2
-            // 
             this.txtRespuesta2.Location = new System.Drawing.Point(96, 104);
             this.txtRespuesta2.Name = "txtRespuesta2";
             this.txtRespuesta2.Size = new System.Drawing.Size(430, 20);
             this.txtRespuesta2.TabIndex = 6;
-            // 
-            // label6
-            // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(0, 140);
             this.label6.Name = "label6";
             this.label6.Text = "Pregunta 3:";
-            // 
-            // cmbPregunta3
-            // 
             this.cmbPregunta3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPregunta3.FormattingEnabled = true;
             this.cmbPregunta3.Location = new System.Drawing.Point(96, 137);
             this.cmbPregunta3.Name = "cmbPregunta3";
             this.cmbPregunta3.Size = new System.Drawing.Size(430, 21);
             this.cmbPregunta3.TabIndex = 7;
-            // 
-            // label7
-            // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(0, 173);
             this.label7.Name = "label7";
             this.label7.Text = "Respuesta 3:";
-            // 
-            // txtRespuesta3
-            // 
             this.txtRespuesta3.Location = new System.Drawing.Point(96, 170);
             this.txtRespuesta3.Name = "txtRespuesta3";
             this.txtRespuesta3.Size = new System.Drawing.Size(430, 20);
             this.txtRespuesta3.TabIndex = 8;
-            // 
-            // btnComprobar
-            // 
             this.btnComprobar.Location = new System.Drawing.Point(108, 262);
             this.btnComprobar.Name = "btnComprobar";
             this.btnComprobar.Size = new System.Drawing.Size(100, 23);
             this.btnComprobar.TabIndex = 9;
             this.btnComprobar.Text = "Comprobar";
             this.btnComprobar.UseVisualStyleBackColor = true;
-            // 
-            // btnAgregar
-            // 
             this.btnAgregar.Enabled = false;
             this.btnAgregar.Location = new System.Drawing.Point(223, 262);
             this.btnAgregar.Name = "btnAgregar";
@@ -189,9 +135,6 @@ namespace DalveRo.View.RestaurarContra.Metodos
             this.btnAgregar.TabIndex = 10;
             this.btnAgregar.Text = "Agregar";
             this.btnAgregar.UseVisualStyleBackColor = true;
-            // 
-            // PreguntasVista
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(560, 300);
