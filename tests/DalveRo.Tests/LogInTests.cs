@@ -44,6 +44,27 @@ namespace DalveRo.Tests
         }
 
         [Fact]
+        public void FirstUseWithoutQuestionsAlsoOpensTheLogin()
+        {
+            Db.Scalar("DELETE FROM Respuesta; DELETE FROM InfoUsuario; DELETE FROM Usuarios");
+            bool login = false;
+            Ui.Run(() =>
+            {
+                Ui.Yes = false;
+                Ui.On<FirstUseVista>(v =>
+                {
+                    v.txtFirstName.Text = "Luz"; v.txtFirstLastname.Text = "Mora"; v.txtFirstCorreo.Text = "luz@tienda.com";
+                    v.txtFirstDUI.Text = "1"; v.txtFirstTelefono.Text = "2"; v.txtFirstUser.Text = "jefa"; v.txtFirstContra.Text = v.txtFirstContra2.Text = "Jefa#1";
+                    v.btnRegistrar.PerformClick();
+                });
+                Ui.On<LogInVista>(l => { login = true; foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); });
+                FirstUseController.DeterminarLogin();
+            });
+            Assert.True(login);
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Usuarios WHERE NombreUsuario = @p0 AND IdRol = 1 AND MetodoPreguntas = 0", "jefa"));
+        }
+
+        [Fact]
         public void FirstUseRefusesEmptyFields()
         {
             Ui.Run(() => Ui.Open(new FirstUseVista()).btnRegistrar.PerformClick());
@@ -54,19 +75,21 @@ namespace DalveRo.Tests
         public void LoginOpensTheDashboardAndShowsOrHidesThePassword()
         {
             Db.Usuario("cajero2", "Cajero#2", 2);
-            bool dashboard = false;
+            bool dashboard = false, finished = false;
+            LogInVista login = null;
             Ui.Run(() =>
             {
-                var login = Ui.Open(new LogInVista());
+                login = Ui.Open(new LogInVista());
                 Assert.True(login.txtContraseña.UseSystemPasswordChar);
                 login.btnMostrar.PerformClick();
                 Assert.False(login.txtContraseña.UseSystemPasswordChar);
                 login.txtUsuario.Text = "cajero2"; login.txtContraseña.Text = "Cajero#2";
-                Ui.On<DashboardVista>(d => { dashboard = true; d.Close(); });
+                Ui.On<DashboardVista>(d => { dashboard = true; d.Close(); finished = login.IsDisposed; });
                 login.btnIngresar.PerformClick();
             });
             Assert.True(Ui.Saw("Inicio exitoso"));
             Assert.True(dashboard);
+            Assert.True(finished); // closing the dashboard ends the program
             Assert.Equal("cajero2", SessionVar.Username);
             Assert.Equal(2, SessionVar.RoleId);
         }
