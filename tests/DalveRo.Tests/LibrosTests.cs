@@ -96,6 +96,7 @@ namespace DalveRo.Tests
         [Fact]
         public void BankMovementsKeepTheBalanceOnAddEditDeleteAndSearch()
         {
+            Assert.Equal(1, new DAOBancos { IdCuentas = 1, IdTipoCuentas = 1, IdTipoTransacciones = 1, Concepto = "Retiro de caja", Fecha = DateTime.Today, Monto = 20 }.RegistrarBancos());
             Ui.Run(() =>
             {
                 var v = Ui.Open(new BancosVista());
@@ -121,6 +122,8 @@ namespace DalveRo.Tests
             });
             Assert.True(Ui.Saw("El registro seleccionado fue actualizada") && Ui.Saw("El registro seleccionado fue eliminado"));
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Bancos WHERE ConceptoBanco = @p0", "Deposito de ventas"));
+            Assert.Equal(new DAOBancos().CalcularSaldo(), Db.Scalar("SELECT MAX(SaldoBanco) FROM Bancos"));
+            Assert.Equal(new DAOBancos().CalcularSaldo(), Db.Scalar("SELECT MIN(SaldoBanco) FROM Bancos"));
         }
 
         [Fact]

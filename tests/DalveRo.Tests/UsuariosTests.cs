@@ -30,6 +30,7 @@ namespace DalveRo.Tests
                 d.btnBalance.PerformClick(); d.btnProductos.PerformClick();
             });
             Assert.Equal(new[] { typeof(UsuariosVista), typeof(EfectivoVista), typeof(BancosVista), typeof(BalanceVista), typeof(ViewActualizarProducto) }, opened);
+            Assert.Empty(Ui.Shown);
         }
 
         [Fact]
