@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Drawing;
+using System.Windows.Forms;
 using DalveRo.View.RestaurarContra;
 using DalveRo.View.RestaurarContra.Metodos;
 using Xunit;
@@ -37,6 +39,7 @@ namespace DalveRo.Tests
                 v.txtUsuario.Text = "jefe7"; v.txtContra.Text = "Jefe#7";
                 v.btnComprobar.PerformClick();
                 Assert.True(v.panelSearch.Enabled);
+                Assert.False(Shows(v, "Usuario:") || Shows(v, "Contraseña:"));
                 Ui.Select(v.dgvUsuarios, 1, "empleado7");
                 v.tsmReinicioDirecto.PerformClick();
                 Assert.True(v.lblNewPassword.Visible);
@@ -74,6 +77,7 @@ namespace DalveRo.Tests
                 v.txtUsuario.Text = "correo8";
                 v.btnEnviar.PerformClick();
                 Assert.Contains("correo8@tienda.com", v.lblMensaje.Text);
+                PinRowClear(v);
                 string pin = Regex.Match(Mail("correo8@tienda.com"), @"\b\d{4}\b").Value;
                 v.txtPin.Text = pin == "0000" ? "0001" : "0000";
                 v.btnComprobarPin.PerformClick();
@@ -95,10 +99,22 @@ namespace DalveRo.Tests
                 v.txtUsuario.Text = "nadie";
                 v.btnEnviar.PerformClick();
                 Assert.StartsWith("Error MA-01", v.lblMensaje.Text);
+                PinRowClear(v);
                 v.txtPin.Text = "1234";
                 v.btnComprobarPin.PerformClick();
             });
             Assert.True(Ui.Saw("PIN Incorrecto"));
+        }
+
+        static bool Shows(Control parent, string text)
+        {
+            return parent.Controls.Cast<Control>().Where(c => c.Visible).Any(c => c.Text == text || Shows(c, text));
+        }
+
+        static void PinRowClear(PorCorreoVista v)
+        {
+            Assert.True(v.lblMensaje.GetPreferredSize(new Size(v.lblMensaje.Width, 0)).Height <= v.lblMensaje.Height);
+            Assert.False(v.lblMensaje.Bounds.IntersectsWith(v.txtPin.Bounds));
         }
 
         [Fact]

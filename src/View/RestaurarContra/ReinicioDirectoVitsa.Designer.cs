@@ -36,12 +36,14 @@ namespace DalveRo.View.RestaurarContra
             ((System.ComponentModel.ISupportInitialize)(this.dgvUsuarios)).BeginInit();
             this.menuUsuarios.SuspendLayout();
             this.SuspendLayout();
-            this.lblCredenciales.AutoSize = true;
+            this.lblCredenciales.Controls.Add(this.label1);
+            this.lblCredenciales.Controls.Add(this.label2);
             this.lblCredenciales.Location = new System.Drawing.Point(12, 12);
             this.lblCredenciales.Name = "lblCredenciales";
+            this.lblCredenciales.Size = new System.Drawing.Size(280, 75);
             this.lblCredenciales.Text = "Credenciales de un administrador:";
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 38);
+            this.label1.Location = new System.Drawing.Point(0, 26);
             this.label1.Name = "label1";
             this.label1.Text = "Usuario:";
             this.txtUsuario.Location = new System.Drawing.Point(101, 35);
@@ -49,7 +51,7 @@ namespace DalveRo.View.RestaurarContra
             this.txtUsuario.Size = new System.Drawing.Size(180, 20);
             this.txtUsuario.TabIndex = 0;
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(12, 68);
+            this.label2.Location = new System.Drawing.Point(0, 56);
             this.label2.Name = "label2";
             this.label2.Text = "Contraseña:";
             this.txtContra.Location = new System.Drawing.Point(101, 65);
@@ -115,9 +117,7 @@ namespace DalveRo.View.RestaurarContra
             this.Controls.Add(this.panelSearch);
             this.Controls.Add(this.btnComprobar);
             this.Controls.Add(this.txtContra);
-            this.Controls.Add(this.label2);
             this.Controls.Add(this.txtUsuario);
-            this.Controls.Add(this.label1);
             this.Controls.Add(this.lblCredenciales);
             this.Name = "ReinicioDirectoVitsa";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
