@@ -53,7 +53,7 @@ class Session
 {
     // SQL_Latin1_General_CP1_CI_AS: LCID 0x0409, ignore case/kana/width flags, sort id 52
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
-    static readonly DateTime Base1900 = new(1900, 1, 1);
+    public static readonly DateTime Base1900 = new(1900, 1, 1);
     readonly TcpClient tcp;
     readonly NetworkStream net;
     readonly Database db = new();
@@ -296,7 +296,6 @@ class Reader(byte[] d, int pos)
     public int U16() { Pos += 2; return BitConverter.ToUInt16(d, Pos - 2); }
     public byte[] Bytes(int n) { Pos += n; return d[(Pos - n)..Pos]; }
     public string Str(int chars) => Encoding.Unicode.GetString(Bytes(chars * 2));
-    static readonly DateTime Base1900 = new(1900, 1, 1);
 
     public object? Value()
     {
@@ -314,7 +313,7 @@ class Reader(byte[] d, int pos)
                         0x26 => n switch { 1 => (long)b[0], 2 => BitConverter.ToInt16(b), 4 => BitConverter.ToInt32(b), _ => BitConverter.ToInt64(b) },
                         0x68 => b[0] != 0,
                         0x6D => n == 4 ? BitConverter.ToSingle(b) : BitConverter.ToDouble(b),
-                        _ => Base1900.AddDays(BitConverter.ToInt32(b)).AddTicks((long)Math.Round(BitConverter.ToUInt32(b, 4) * (TimeSpan.TicksPerSecond / 300.0)))
+                        _ => Session.Base1900.AddDays(BitConverter.ToInt32(b)).AddTicks((long)Math.Round(BitConverter.ToUInt32(b, 4) * (TimeSpan.TicksPerSecond / 300.0)))
                     };
                 }
             case 0x6A or 0x6C:  // DECIMALN NUMERICN

@@ -207,6 +207,7 @@ public class Sql
         string a = toks[0].V.ToUpperInvariant(), b = toks.Count > 1 ? toks[1].V.ToUpperInvariant() : "";
         Stmt Skip() => new(null, 0, null, x.from);
         Stmt Run(string sql, ushort cmd = 0) => new(sql, cmd, null, x.from);
+        if (a == "CREATE") foreach (var k in toks) if (k.Is("CLUSTERED") || k.Is("NONCLUSTERED")) k.Out = "";
         switch (a)
         {
             case "SET" or "USE" or "GO" or "PRINT": return Skip();
@@ -221,7 +222,6 @@ public class Sql
             case "SELECT" or "INSERT" or "UPDATE" or "DELETE" or "WITH" or "CREATE" when a != "CREATE" || b is "VIEW" or "INDEX" or "UNIQUE":
                 {
                     x.CollectTables();
-                    if (a == "CREATE") foreach (var k in toks) if (k.Is("CLUSTERED") || k.Is("NONCLUSTERED")) k.Out = "";
                     var items = x.Walk(0, toks.Count);
                     if (a == "CREATE" && b == "VIEW")
                         sc.Tables[toks[2].V] = (items ?? new()).Where(i => !i.Star).Select(i => new Col(i.Name, i.Type)).ToList();
@@ -489,6 +489,10 @@ public class Sql
         return ColType(null, k.V);
     }
 
+    /// <summary>The type named by tokens [a, b) of CAST or CONVERT.</summary>
+    SqlType TypeName(int a, int b) =>
+        SqlType.Parse(Emit(a, b).Replace(" ", "")) ?? throw new FormatException("Type " + Emit(a, b) + " is not a defined system type.");
+
     SqlType? Func(ref int i)
     {
         var f = t[i];
@@ -499,7 +503,7 @@ public class Sql
         {  // CAST(x AS type): SQLite type, or tsql_dt(x, 0|1) for dates
             int j = open + 1;
             Expr(ref j, c, 0);
-            var ty = SqlType.Parse(Emit(j + 1, c).Replace(" ", "")) ?? throw new FormatException("Type " + Emit(j + 1, c) + " is not a defined system type.");
+            var ty = TypeName(j + 1, c);
             Blank(j + 1, c);
             if (ty.IsDate) { f.Out = "tsql_dt"; t[j].Out = ","; t[j + 1].Out = ty.Name == "date" ? "0" : "1"; }
             else t[j + 1].Out = ty.Sqlite;
@@ -509,7 +513,7 @@ public class Sql
         {  // CONVERT(type, x [, style]) becomes CAST(x AS type); the style is dropped
             int comma = open + 1;
             while (comma < c && !t[comma].Is(",")) comma++;
-            var ty = SqlType.Parse(Emit(open + 1, comma).Replace(" ", "")) ?? throw new FormatException("Type " + Emit(open + 1, comma) + " is not a defined system type.");
+            var ty = TypeName(open + 1, comma);
             int j = comma + 1;
             Expr(ref j, c, 0);
             Blank(open + 1, comma + 1);
@@ -565,7 +569,6 @@ public class Sql
         {
             if (t[s].Is("CONSTRAINT") || t[s].Is("PRIMARY") || t[s].Is("FOREIGN") || t[s].Is("UNIQUE") || t[s].Is("CHECK"))
             {
-                for (int j = s; j < e; j++) if (t[j].Is("CLUSTERED") || t[j].Is("NONCLUSTERED")) t[j].Out = "";
                 int pk = Enumerable.Range(s, e - s).FirstOrDefault(j => t[j].Is("PRIMARY"), -1);
                 if (pk >= 0 && cols.Any(x => x.Identity && t.Skip(pk).Take(e - pk).Any(k => k.K == K.Id && k.V.Equals(x.Name, StringComparison.OrdinalIgnoreCase)))) continue;
                 outp.Add(Emit(s, e));
@@ -579,7 +582,6 @@ public class Sql
             for (int j = te; j < e; j++)
             {
                 if (t[j].Is("IDENTITY")) { identity = true; int k = j + 1 < e && t[j + 1].Is("(") ? Close(j + 1) : j; Blank(j, k + 1); j = k; }
-                else if (t[j].Is("CLUSTERED") || t[j].Is("NONCLUSTERED")) t[j].Out = "";
                 else if (t[j].Is("COLLATE")) Blank(j, j + 2);
                 else if (t[j].Is("DEFAULT") && j + 1 < e && t[j + 1].K == K.Id)
                 {  // SQLite wants an expression DEFAULT in parentheses
