@@ -1,11 +1,16 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DalveRo.Model.DAO.ActivoFijo;
 using DalveRo.Model.DAO.Categoria;
+using DalveRo.Model.DAO;
 using DalveRo.Model.DAO.CuentasPagar;
+using DalveRo.Model.DAO.Efectivo;
 using DalveRo.Model.DAO.Gastos;
+using DalveRo.Model.DAO.Productos;
 using DalveRo.Model.DAO.Ventas;
 using DalveRo.Models.DAO;
 using DalveRo.View.Inventario1.Producto;
@@ -15,6 +20,13 @@ namespace DalveRo.Tests
 {
     public class DatosTests
     {
+        /// <summary>Checks that the DAO closed the connection it kept on its private command.</summary>
+        static void Cerrada(object dao)
+        {
+            var campo = dao.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).First(f => f.FieldType == typeof(SqlCommand));
+            Assert.Equal(ConnectionState.Closed, ((SqlCommand)campo.GetValue(dao)).Connection.State);
+        }
+
         static int Producto(string nombre) => Db.Count("SELECT IdProducto FROM Productos WHERE NombreProducto = @p0", nombre);
 
         static int Venta(int producto) => new DAOVentas
@@ -42,9 +54,10 @@ namespace DalveRo.Tests
                 Ui.Select(v.dgvAcProductos, 0, liston.ToString());
                 v.cmsEliminar.PerformClick();
 
-                v.txtBucarProducto.Text = "gigant";
-                Ui.Raise(v.txtBucarProducto, "OnKeyPress", new KeyPressEventArgs('e'));
+                foreach (char c in "s g") Ui.Type(v.txtBucarProducto, c);
                 Assert.Equal(new[] { girasoles.ToString() }, v.dgvAcProductos.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
+                Ui.Type(v.txtBucarProducto, 'x');
+                v.btnActualizarPrroductos.PerformClick();
             });
             Assert.Equal(new[] { "Longitud inválida", "Proceso completado", "Advertencia", "Proceso incompleto", "Proceso completado" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
             Assert.Equal(ramo, Producto("Ramo de novia"));
@@ -116,10 +129,11 @@ namespace DalveRo.Tests
             dao.MontoGasto1 = 18.75m;
             Assert.Equal(1, dao.ActualizarGasto());
             Assert.Equal(18.75m, Db.Scalar("SELECT MontoGasto FROM Gastos WHERE IdGastos = @p0", dao.IdGastos1));
+            Cerrada(dao);
             dao.ConceptoGasto1 = null;
             Assert.Equal(-1, dao.RegistrarGasto());
-            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Gastos WHERE IdGastos = @p0", dao.IdGastos1));
-            Assert.Equal(0, dao.EliminarRegistro());
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Gastos WHERE IdGastos = @p0", dao.IdGastos1));
+            Assert.Equal(1, dao.EliminarRegistro());
             Assert.Empty(dao.ObtenerDatos().Tables[0].Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r[0]) == dao.IdGastos1));
         }
 
@@ -132,11 +146,13 @@ namespace DalveRo.Tests
             dao.idVentas = Convert.ToInt32(fila[0]); dao.fechaVentas = DateTime.Today; dao.idTipoIngresoVentas = 2; dao.montoVentas = 20;
             dao.conceptoVentas = "Venta corregida"; dao.idProducto = Producto("Rosas rojas"); dao.cantidadProducto = 3;
             Assert.Equal(1, dao.ActualizarCuentas());
+            Cerrada(dao);
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM VentasView WHERE Concepto = @p0", "Venta corregida"));
             Assert.NotEmpty(dao.getcmbProducto().Tables[0].Rows);
             Assert.NotEmpty(dao.getcmbCat().Tables[0].Rows);
             Assert.NotNull(dao.getcmbInv());
             Assert.Equal(1, dao.EliminarCuenta());
+            Cerrada(dao);
             Assert.Empty(dao.ObtenerCuentas().Tables[0].Select("Concepto = 'Venta corregida'"));
         }
 
@@ -149,6 +165,37 @@ namespace DalveRo.Tests
             decimal antes = dao.CalcularSaldo();
             Assert.Equal(1, dao.RegistrarBancos());
             Assert.Equal(antes + 3.5m, dao.CalcularSaldo());
+        }
+
+        [Fact]
+        public void DaosCloseTheirConnectionAndCountWhatTheyChanged()
+        {
+            var efectivo = new DAOEfectivo { IdEfectivo1 = -1, IdTipoTransaccion1 = 1, FechaEfectivo1 = DateTime.Today, ConceptoEfectivo1 = "Nada", MontoEfectivo1 = 1 };
+            Assert.Equal(0, efectivo.ActualizarEfectivo());
+            Cerrada(efectivo);
+            Db.Usuario("respuestas11", "Clave#11", 2, true);
+            Db.Respuesta("respuestas11", 1, "a");
+            var restaurar = new DAOMetodosRestaurar { Usuario = "respuestas11" };
+            Assert.True(restaurar.EliminarRespuestaFallida());
+            Cerrada(restaurar);
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Respuesta WHERE NombreUsuario = @p0", "respuestas11"));
+        }
+
+        [Fact]
+        public void DaosAnswerTheirErrorValueWhenTheServerIsDown()
+        {
+            Ui.Run(() => Db.Offline(() =>
+            {
+                Assert.Null(new DAOCategoria().ObtenerCategoria());
+                Assert.Equal(-1, new DAOCategoria().ActualizarCategoria());
+                Assert.Null(new DAOCategoria().ObtenerCategoriaBusqueda("a"));
+                Assert.Null(new DAOAdminGastos().ObtenerGastosBusqueda("a"));
+                Assert.Equal(-1, new DAOAdminGastos().RegistrarGasto());
+                Assert.Null(new DAOProductos().ObtenerProducto());
+                Assert.Equal(-1, new DAOActivoFijo().RegistrarActivoFijo());
+                Assert.Null(new DAOBancos().ObtenerBancosBusqueda("a"));
+            }));
+            Assert.Equal(7, Ui.Shown.Count);
         }
     }
 }

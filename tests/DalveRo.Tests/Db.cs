@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
 using DalveRo.Controller.Extensiones;
 using DalveRo.Model.DAO;
 using Xunit;
@@ -17,6 +20,18 @@ namespace DalveRo.Tests
                 for (int i = 0; i < values.Length; i++) comando.Parameters.AddWithValue("p" + i, values[i]);
                 return comando.ExecuteScalar();
             }
+        }
+
+        /// <summary>Runs a job while the connection string points at a port where no server listens.</summary>
+        public static void Offline(Action job)
+        {
+            var cadena = ConfigurationManager.ConnectionStrings["DalveRo"];
+            typeof(ConfigurationElement).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .First(f => f.FieldType == typeof(bool) && f.Name.ToLowerInvariant().Contains("readonly")).SetValue(cadena, false);
+            string antes = cadena.ConnectionString;
+            cadena.ConnectionString = "Data Source=127.0.0.1,1;Initial Catalog=DalveRo;User ID=dalvero;Password=dalvero;Encrypt=False;Connect Timeout=2";
+            try { job(); }
+            finally { cadena.ConnectionString = antes; }
         }
 
         public static int Count(string sql, params object[] values) => Convert.ToInt32(Scalar(sql, values));

@@ -38,6 +38,12 @@ namespace DalveRo.Tests
                 Assert.Equal(inicio + 100.50m, SaldoEfectivo());
                 Agregar(v, 1, "Compra de macetas", "30");
                 Assert.Equal(inicio + 70.50m, SaldoEfectivo());
+                foreach (char c in "de r") Ui.Type(v.txtBucarEfectivo, c);
+                Assert.All(v.dgvEfectivo.Rows.Cast<DataGridViewRow>(), r => Assert.Contains("de r", r.Cells[3].Value.ToString()));
+                Elegir(v, "Venta de ramos");
+                Ui.Type(v.txtBucarEfectivo, 'x');
+                v.btnEliminar.PerformClick();
+                v.txtBucarEfectivo.Text = "";
 
                 Elegir(v, "Compra de macetas");
                 Assert.Equal("30.00", v.txtMonto.Text);
@@ -50,11 +56,13 @@ namespace DalveRo.Tests
                 Assert.Equal(inicio + 100.50m, SaldoEfectivo());
                 Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Efectivo WHERE SaldoEfectivo <> @p0", inicio + 100.50m));
 
-                v.txtBucarEfectivo.Text = "Venta de r";
-                Ui.Raise(v.txtBucarEfectivo, "OnKeyPress", new KeyPressEventArgs('a'));
-                Assert.All(v.dgvEfectivo.Rows.Cast<DataGridViewRow>(), r => Assert.Contains("Venta de r", r.Cells[3].Value.ToString()));
+                Agregar(v, 2, "Venta anulada", "40");
+                Elegir(v, "Venta anulada");
+                Db.Scalar("DELETE FROM Efectivo WHERE ConceptoEfectivo = @p0", "Venta anulada");
+                v.btnEliminar.PerformClick();
+                Assert.Equal(inicio + 140.50m, SaldoEfectivo());
             });
-            Assert.True(Ui.Saw("Registro actualizado con éxito") && Ui.Saw("Registro eliminado"));
+            Assert.True(Ui.Saw("Registro actualizado con éxito") && Ui.Saw("Registro eliminado") && Ui.Saw("Error 05-EF"));
         }
 
         [Fact]
@@ -69,8 +77,10 @@ namespace DalveRo.Tests
                 v.btnGuardar.PerformClick();
                 v.txtMonto.Text = "5"; v.dtFecha.Value = DateTime.Today.AddDays(2);
                 v.btnGuardar.PerformClick();
+                v.txtMonto.Text = "."; v.dtFecha.Value = DateTime.Today;
+                v.btnGuardar.PerformClick();
             });
-            Assert.Equal(new[] { "Error 03-EF", "Error 01-EF", "Error 02-EF" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
+            Assert.Equal(new[] { "Error 03-EF", "Error 01-EF", "Error 02-EF", "Error 01-EF" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
             Assert.Equal(antes, Db.Count("SELECT COUNT(*) FROM Efectivo"));
         }
 
@@ -114,9 +124,12 @@ namespace DalveRo.Tests
                 Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Bancos WHERE ConceptoBanco = @p0 AND MontoBanco = 300", "Deposito de ventas"));
                 Assert.Equal(new DAOBancos().CalcularSaldo(), Db.Scalar("SELECT MAX(SaldoBanco) FROM Bancos"));
 
-                v.txtBucarBancos.Text = "Deposito de v";
-                Ui.Raise(v.txtBucarBancos, "OnKeyPress", new KeyPressEventArgs('e'));
+                foreach (char c in "de v") Ui.Type(v.txtBucarBancos, c);
                 Assert.Equal(new[] { "Deposito de ventas" }, v.dgvBancos.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value.ToString()));
+                Ui.Select(v.dgvBancos, 4, "Deposito de ventas");
+                Ui.Raise(v.dgvBancos, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, v.dgvBancos.Width / 2, v.dgvBancos.Height / 2, 0));
+                v.cmsEliminarBancos.PerformClick();
+                Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Bancos WHERE ConceptoBanco = @p0", "Deposito de ventas"));
                 Ui.Select(v.dgvBancos, 4, "Deposito de ventas");
                 v.cmsEliminarBancos.PerformClick();
             });
@@ -132,6 +145,9 @@ namespace DalveRo.Tests
             Ui.Run(() =>
             {
                 var v = Ui.Open(new BancosVista());
+                v.cmsActualizarBancos.PerformClick();
+                v.btnAgregarBancos.PerformClick();
+                v.txtConceptoTransacion.Text = "Sin monto"; v.txtMontoTransacion.Text = ".";
                 v.btnAgregarBancos.PerformClick();
                 Assert.False(Ui.Type(v.txtIdBancos, 'a'));
                 v.dtpFechaBanco.Value = new DateTime(1990, 1, 1);
@@ -140,7 +156,7 @@ namespace DalveRo.Tests
                 m.Text = "12.34"; m.SelectionStart = 5;
                 Assert.False(Ui.Type(m, '5'));
             });
-            Assert.Equal(new[] { "Datos faltantes", "Error 05-BA", "Error 06-BA", "Error 08-BA" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
+            Assert.Equal(new[] { "Datos faltantes", "Datos faltantes", "Error 05-BA", "Error 06-BA", "Error 08-BA" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
         }
 
         [Fact]

@@ -38,6 +38,7 @@ namespace DalveRo.Tests
             });
             Assert.True(Ui.Saw("Todas las respuesta fueron Agregadas"));
             Assert.True(Ui.Saw("Nuevo Administrador"));
+            Assert.Single(Ui.Shown, s => s.StartsWith("Proceso Exitoso"));
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM Usuarios WHERE NombreUsuario = @p0 AND IdRol = 1 AND MetodoPreguntas = 1", "admin"));
             Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM Respuesta WHERE NombreUsuario = @p0", "admin"));
             Assert.True(Db.Login("admin", "Clave123"));
@@ -65,10 +66,19 @@ namespace DalveRo.Tests
         }
 
         [Fact]
-        public void FirstUseRefusesEmptyFields()
+        public void FirstUseRefusesEmptyFieldsAndAnUnconfirmedPassword()
         {
-            Ui.Run(() => Ui.Open(new FirstUseVista()).btnRegistrar.PerformClick());
-            Assert.True(Ui.Saw("03-US"));
+            Ui.Run(() =>
+            {
+                Ui.Yes = false;
+                var v = Ui.Open(new FirstUseVista());
+                v.btnRegistrar.PerformClick();
+                v.txtFirstName.Text = "Rosa"; v.txtFirstLastname.Text = "Flores"; v.txtFirstCorreo.Text = "rosa@tienda.com";
+                v.txtFirstDUI.Text = "1"; v.txtFirstTelefono.Text = "2"; v.txtFirstUser.Text = "sinconfirmar"; v.txtFirstContra.Text = "Clave123"; v.txtFirstContra2.Text = "Clave124";
+                v.btnRegistrar.PerformClick();
+            });
+            Assert.Equal(new[] { "Campos Incompletos", "Contraseña no confirmada" }, Ui.Shown.Select(s => s.Substring(0, s.IndexOf(':'))));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Usuarios WHERE NombreUsuario = @p0", "sinconfirmar"));
         }
 
         [Fact]

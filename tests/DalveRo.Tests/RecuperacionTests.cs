@@ -40,6 +40,15 @@ namespace DalveRo.Tests
                 v.btnComprobar.PerformClick();
                 Assert.True(v.panelSearch.Enabled);
                 Assert.False(Shows(v, "Usuario:") || Shows(v, "Contraseña:"));
+                Ui.Type(v.txtSearch, 'p');
+                Ui.Raise(v.txtSearch, "OnLostFocus", EventArgs.Empty);
+                var usuarios = v.dgvUsuarios.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToList();
+                Assert.Contains("empleado7", usuarios);
+                Assert.DoesNotContain("jefe7", usuarios);
+                Ui.Type(v.txtSearch, 'q');
+                Assert.Equal(0, v.dgvUsuarios.Rows.Count);
+                v.tsmReinicioDirecto.PerformClick();
+                v.txtSearch.Text = "";
                 Ui.Select(v.dgvUsuarios, 1, "empleado7");
                 v.tsmReinicioDirecto.PerformClick();
                 Assert.True(v.lblNewPassword.Visible);
@@ -180,10 +189,12 @@ namespace DalveRo.Tests
                 v.txtPassword.Text = "Nuevo#10"; v.txtConfirmar.Text = "Otro#10";
                 v.btnAceptar.PerformClick();
                 Assert.True(Db.Login("nueva10", "Viejo#10"));
-                v.txtConfirmar.Text = "Nuevo#10";
+                v.txtUsuario.Text = "nadie10"; v.txtConfirmar.Text = "Nuevo#10";
+                v.btnAceptar.PerformClick();
+                v.txtUsuario.Text = "nueva10";
                 v.btnAceptar.PerformClick();
             });
-            Assert.Equal(new[] { "02-NE", "01-NE", "Proceso Completado" }, Ui.Shown.Select(s => s.Contains("Completado") ? "Proceso Completado" : s.Substring(s.IndexOf("-NE") - 2, 5)));
+            Assert.Equal(new[] { "02-NE", "01-NE", "01-NE", "Proceso Completado" }, Ui.Shown.Select(s => s.Contains("Completado") ? "Proceso Completado" : s.Substring(s.IndexOf("-NE") - 2, 5)));
             Assert.True(Db.Login("nueva10", "Nuevo#10"));
         }
 

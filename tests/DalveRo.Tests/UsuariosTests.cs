@@ -53,19 +53,31 @@ namespace DalveRo.Tests
                 Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM Respuesta WHERE NombreUsuario = @p0", "luis12"));
                 Assert.True(Db.Login("luis12", "Luis#12"));
 
-                v.txtSearch.Text = "luis1";
-                Ui.Raise(v.txtSearch, "OnKeyPress", new KeyPressEventArgs('2'));
+                Db.Scalar("UPDATE InfoUsuario SET FechaNcimiento = @p0 WHERE NombreUsuario = @p1", new DateTime(1950, 3, 1), "luis12");
+                foreach (char c in "luis12") Ui.Type(v.txtSearch, c);
+                Ui.Raise(v.txtSearch, "OnLostFocus", EventArgs.Empty);
+                Assert.Equal("luis12", v.txtSearch.Text);
                 Assert.Equal(new[] { "luis12" }, v.dgvUsuarios.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()));
+                Ui.Type(v.txtSearch, 'x');
+                Assert.Equal(0, v.dgvUsuarios.Rows.Count);
+                v.tsmActualizar.PerformClick();
+                v.txtSearch.Text = "luis12";
 
                 Ui.Select(v.dgvUsuarios, 1, "luis12");
+                v.cmbCargo.SelectedValue = 1;
                 v.tsmActualizar.PerformClick();
                 Assert.Equal("Perez", v.txtApellido.Text);
+                Assert.Equal(2, v.cmbCargo.SelectedValue);
+                Assert.Equal(new DateTime(1950, 3, 1), v.dtpFechaNacimiento.Value.Date);
                 v.txtName.Text = "Luis Alberto"; v.cmbCargo.SelectedValue = 1;
                 v.btnGuardarCambios.PerformClick();
                 Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM UsuariosView WHERE Usuario = @p0 AND Nombre = @p1", "luis12", "Luis Alberto"));
                 Assert.Equal(1, Db.Count("SELECT IdRol FROM Usuarios WHERE NombreUsuario = @p0", "luis12"));
 
                 Ui.Select(v.dgvUsuarios, 1, "luis12");
+                Ui.On<NewPasswordVista>(n => n.Close());
+                v.tsmRestaurarContra.PerformClick();
+                Assert.False(Ui.Saw("La contraseña fue actualizada"));
                 Ui.On<NewPasswordVista>(n => { n.txtPassword.Text = n.txtConfirmar.Text = "Nuevo#12"; n.btnAceptar.PerformClick(); });
                 v.tsmRestaurarContra.PerformClick();
                 Assert.True(Db.Login("luis12", "Nuevo#12"));
@@ -73,7 +85,7 @@ namespace DalveRo.Tests
                 Ui.Select(v.dgvUsuarios, 1, "luis12");
                 v.tsmEliminar.PerformClick();
             });
-            Assert.True(Ui.Saw("Los datos han sido actualizado exitosamente"));
+            Assert.True(Ui.Saw("Los datos han sido actualizado exitosamente") && Ui.Saw("La contraseña fue actualizada"));
             Assert.True(Ui.Saw("Se elimino la informacion del usuario con exito"));
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM Usuarios WHERE NombreUsuario = @p0", "luis12")
                 + Db.Count("SELECT COUNT(*) FROM InfoUsuario WHERE NombreUsuario = @p0", "luis12")
@@ -95,6 +107,7 @@ namespace DalveRo.Tests
                 v.txtTelefono.Text = "2"; v.txtUsuario.Text = "eva12"; v.txtContra.Text = "Eva#12";
                 Ui.Raise(v.txtEmail, "OnLostFocus", EventArgs.Empty);
                 v.btnGuardarEmpleados.PerformClick();
+                Assert.True(v.PanelMantenimiento.Enabled && v.txtName.Text == "Eva");
                 Ui.Select(v.dgvUsuarios, 1, "sesion12");
                 v.tsmEliminar.PerformClick();
                 v.tsmActualizar.PerformClick();

@@ -40,7 +40,7 @@ namespace DalveRo.Controller.ControllerBancos
             Vista.btnAgregarBancos.Click += new EventHandler(GuardarRegistro);
             Vista.cmsEliminarBancos.Click += new EventHandler(EliminarRegistro);
             Vista.btnEliminarBancos.Click += new EventHandler(EliminarRegistroBoton);
-            Vista.txtBucarBancos.KeyPress += new KeyPressEventHandler(BuscarBancos);
+            Vista.txtBucarBancos.TextChanged += new EventHandler(BuscarBancos);
 
             //EVENTOS DataGridView-----------------------------------------------------
             Vista.dgvBancos.CellClick += new DataGridViewCellEventHandler(SeleccionarBanco);
@@ -125,16 +125,15 @@ namespace DalveRo.Controller.ControllerBancos
         //EventHandler
         private void GuardarRegistro(Object sender, EventArgs e) 
         {
-            // Only the text fields are checked. A date picker always has text, so that check
-            // always passes.
+            // Only the text fields are checked, and the amount must parse. A date picker always has
+            // text, so that check always passes.
             if (!string.IsNullOrEmpty(objbancos.txtConceptoTransacion.Text.Trim())
-                && !string.IsNullOrEmpty(objbancos.txtMontoTransacion.Text.Trim())
+                && decimal.TryParse(objbancos.txtMontoTransacion.Text.Trim(), out _)
                 && !string.IsNullOrEmpty(objbancos.dtpFechaBanco.Text.Trim()))
             {
 
                 // A combo with no selection leaves SelectedValue null, and the (int) cast then
-                // throws. An amount of just "." passes the key filter, but decimal.Parse throws on
-                // it.
+                // throws. An amount of just "." passes the key filter, so the check above parses it.
                 DAOBancos objDAO = new DAOBancos()
                 {
                     IdCuentas = (int)objbancos.cmbCuentaBancaria.SelectedValue,
@@ -169,7 +168,8 @@ namespace DalveRo.Controller.ControllerBancos
         
         private void EliminarRegistro(Object sender, EventArgs e) 
         {
-            // This needs a current row. With none, CurrentRow is null and this line throws.
+            // Only a selected row is deleted: clicking empty grid space clears the selection.
+            if (objbancos.dgvBancos.CurrentRow == null || !objbancos.dgvBancos.CurrentRow.Selected) return;
             int Fila = objbancos.dgvBancos.CurrentRow.Index;
 
             DAOBancos objDAO = new DAOBancos()
@@ -205,6 +205,12 @@ namespace DalveRo.Controller.ControllerBancos
                 // The grid value is turned into text and parsed back in the current culture.
                 objbancos.dtpFechaBanco.Value = DateTime.Parse(objbancos.dgvBancos[5, fila].Value.ToString());
                 objbancos.txtMontoTransacion.Text = objbancos.dgvBancos[6, fila].Value.ToString();
+                originalCuentaBancaria = (int)objbancos.cmbCuentaBancaria.SelectedValue;
+                originalTipoTarjeta = (int)objbancos.cmbTipoTarjeta.SelectedValue;
+                originalTipoTransaccion = (int)objbancos.cmbTransacion.SelectedValue;
+                originalConcepto = objbancos.txtConceptoTransacion.Text;
+                originalFecha = objbancos.dtpFechaBanco.Value;
+                originalMonto = decimal.Parse(objbancos.txtMontoTransacion.Text);
                 //BOTON ACTUALIZAR
                 objbancos.btnAgregarBancos.Enabled = false;
                 // Actualizar is forced off after the fields are filled. The assignments above
@@ -266,10 +272,11 @@ namespace DalveRo.Controller.ControllerBancos
         }
 
         /// <summary>
-        /// The context menu and the button both use this handler.
+        /// The context menu and the button both use this handler; the menu follows the button's state.
         /// </summary>
         private void ActualizarRegistro(Object seder, EventArgs e) 
         {
+            if (!objbancos.btnActualizarBanos.Enabled) return;
             DAOBancos objDAO = new DAOBancos()
             {
                 BancoId = int.Parse(objbancos.txtIdBancos.Text.Trim()),
@@ -298,8 +305,8 @@ namespace DalveRo.Controller.ControllerBancos
         }
 
         /// <summary>
-        /// KeyPress fires before the typed character reaches the box, so the search uses the text
-        /// without the key just pressed.
+        /// TextChanged fires after the typed character reaches the box, so the search uses the
+        /// whole text.
         /// </summary>
         private void BuscarBancos(Object sender, EventArgs e) 
         {

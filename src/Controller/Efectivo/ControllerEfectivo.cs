@@ -27,7 +27,7 @@ namespace DalveRo.Controller.Efectivo
             objVista = vista;
             vista.Load += CargaInicial;
             vista.btnGuardar.Click += GuardarRegistro;
-            vista.txtBucarEfectivo.KeyPress += BuscarEfectivo;
+            vista.txtBucarEfectivo.TextChanged += BuscarEfectivo;
             vista.dgvEfectivo.Click += SeleccionarRegistro;
             vista.dgvEfectivo.MouseClick += DeseleccionarRegistro;
             vista.btnEliminar.Click += EliminarRegistro;
@@ -130,7 +130,7 @@ namespace DalveRo.Controller.Efectivo
                 {
                   DAOEfectivo objEfectivo = new DAOEfectivo
                 {IdTipoTransaccion1 = (int)objVista.cmbIdTipoTransacción.SelectedValue, FechaEfectivo1 = objVista.dtFecha.Value.Date,
-                ConceptoEfectivo1 = objVista.txtConcepto.Text.Trim(), MontoEfectivo1 = decimal.Parse(objVista.txtMonto.Text.Trim())};
+                ConceptoEfectivo1 = objVista.txtConcepto.Text.Trim(), MontoEfectivo1 = decimal.TryParse(objVista.txtMonto.Text.Trim(), out decimal monto) ? monto : 0};
                     if (objEfectivo.MontoEfectivo1 <= 0)
                     {
                         MessageBox.Show("El monto debe ser mayor que cero", "Error 01-EF", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -227,6 +227,7 @@ namespace DalveRo.Controller.Efectivo
 
                 // GUARDAMOS LOS VALORES EN VARIABLES PARA DETERMINAR SI FUERON MODIFICADOS CUALQUIERA DE ELLOS
                 // Guardar valores en variables
+                originalTipoTransaccion = (int)objVista.cmbIdTipoTransacción.SelectedValue;
                 originalConcepto = objVista.txtConcepto.Text;
                 originalFechaLimite = objVista.dtFecha.Value;
                 originalMonto = decimal.Parse(objVista.txtMonto.Text);
@@ -277,6 +278,7 @@ namespace DalveRo.Controller.Efectivo
         /// <param name="e"></param>
         public void EliminarRegistro(object sender, EventArgs e)
         {
+            if (objVista.dgvEfectivo.CurrentRow == null) return; // Sin filas no hay registro elegido
             int index = objVista.dgvEfectivo.CurrentRow.Index;
             // Confirmar
             if (MessageBox.Show("¿Está seguro que desea eliminar el registro: " + objVista.dgvEfectivo[3, index].Value.ToString() + ", considere que dicha acción no se podrá revertir.",
@@ -309,6 +311,7 @@ namespace DalveRo.Controller.Efectivo
                     }
                     else
                     {
+                        objEfectivo.ActualizarSaldoEnTodosLosRegistros(saldoTotalActual); // El registro sigue: vuelve el saldo anterior
                         MessageBox.Show("El registro no pudo ser eliminado, verifique su conexión a internet.", "Error 05-EF", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }

@@ -35,6 +35,12 @@ namespace DalveRo.Controller.First_Use
                     !string.IsNullOrEmpty(objFirstUse.txtFirstUser.Text.Trim()) && !string.IsNullOrEmpty(objFirstUse.txtFirstContra.Text.Trim()) &&
                     !string.IsNullOrEmpty(objFirstUse.txtFirstContra2.Text.Trim()))
                 {
+                    if (objFirstUse.txtFirstContra.Text != objFirstUse.txtFirstContra2.Text)
+                    {
+                        MessageBox.Show("La contraseña y su confirmacion no coinciden. Escribala igual en ambos campos", "Contraseña no confirmada",
+                                                MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
                     if (objFirstUse.txtFirstCorreo.BackColor != Color.LightSalmon)
                     {
                         DAOFirstUse objUsuarioIngresado = new DAOFirstUse();

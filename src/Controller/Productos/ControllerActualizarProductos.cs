@@ -15,7 +15,7 @@ using System.Windows.Forms;
                 objVista = vista;
 
                 vista.Load += CargaInicial;
-                vista.txtBucarProducto.KeyPress += BuscarProducto;
+                vista.txtBucarProducto.TextChanged += BuscarProducto;
                 vista.btnActualizarPrroductos.Click += ActualizarRegistro;
                 vista.cmsEliminar.Click += EliminarProducto;
             }
@@ -58,6 +58,7 @@ using System.Windows.Forms;
                     return;
                 }
 
+                if (objVista.dgvAcProductos.CurrentRow == null) return; // Sin filas no hay producto elegido
                 int fila = objVista.dgvAcProductos.CurrentRow.Index;
                 var productoDAO = new DAOProductos()
                 {

@@ -35,7 +35,12 @@ namespace DalveRo.Controller.RestaurarContra
                     if (objDAORestaurar.NewPassword() == 1)
                     {
                         MessageBox.Show("Nueva Contraseña ingresada con exito", "Proceso Completado", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        objPassword.DialogResult = DialogResult.OK;
                         objPassword.Close();
+                    }
+                    else
+                    {
+                        MessageBox.Show("01-NE. Hubo problemas para ingresar la nueva contraseña", "Proceso Interrumpido", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 else

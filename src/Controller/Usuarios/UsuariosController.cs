@@ -19,7 +19,7 @@ namespace DalveRo.Controller.Usuarios
         {
             objUsuarios = vista;
             objUsuarios.Load += CargaInicial;
-            objUsuarios.txtSearch.KeyPress += BuscarUsuario;
+            objUsuarios.txtSearch.TextChanged += BuscarUsuario;
             objUsuarios.txtSearch.LostFocus += CargaInicial;
 
             objUsuarios.btnNew.Click += NuevoUsuario;
@@ -48,11 +48,13 @@ namespace DalveRo.Controller.Usuarios
             objUsuarios.txtTelefono.Clear();
             objUsuarios.txtUsuario.Clear();
             objUsuarios.txtContra.Clear();
+            objUsuarios.dtpFechaNacimiento.MinDate = DateTime.Today.AddYears(-60);
             objUsuarios.dtpFechaNacimiento.MaxDate = DateTime.Today.AddYears(-18);
         }
 
         private void CargaInicial(object sender, EventArgs e)
         {
+            if (sender == objUsuarios.txtSearch && objUsuarios.txtSearch.Text.Trim() != "") return; // Conserva el resultado de la busqueda
             LlenarDataGridUsuarios();
             LlenarComboCargo();
             objUsuarios.txtSearch.Clear();
@@ -243,11 +245,13 @@ namespace DalveRo.Controller.Usuarios
                 else
                 {
                     MessageBox.Show("Debe agregar un dominio valido en el campo de correo electronico", "Email invalido", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
                 }
             }
             else
             {
                 MessageBox.Show("03-US. No puede dejar campos vacios. Llenelos antes de seguir con el proceso", "Campos Incompletos", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             LimpiarFormulario();
             objUsuarios.PanelMantenimiento.Enabled = false;
@@ -255,6 +259,7 @@ namespace DalveRo.Controller.Usuarios
 
         private void EliminarRegistro(object sender, EventArgs e) 
         {
+            if (objUsuarios.dgvUsuarios.CurrentRow == null) return; // Sin filas no hay usuario elegido
             int fila = objUsuarios.dgvUsuarios.CurrentRow.Index;
 
             if (SessionVar.Username != objUsuarios.dgvUsuarios[1, fila].Value.ToString())
@@ -345,6 +350,7 @@ namespace DalveRo.Controller.Usuarios
 
         private void ActualizarUsuario(object sender, EventArgs e) 
         {
+            if (objUsuarios.dgvUsuarios.CurrentRow == null) return; // Sin filas no hay usuario elegido
             int fila = objUsuarios.dgvUsuarios.CurrentRow.Index;
 
             if (SessionVar.Username != objUsuarios.dgvUsuarios[1, fila].Value.ToString())
@@ -359,6 +365,8 @@ namespace DalveRo.Controller.Usuarios
                 objUsuarios.txtIDInfoUsuario.Text = objUsuarios.dgvUsuarios[5, fila].Value.ToString();
                 objUsuarios.txtName.Text = objUsuarios.dgvUsuarios[6, fila].Value.ToString();
                 objUsuarios.txtApellido.Text = objUsuarios.dgvUsuarios[7, fila].Value.ToString();
+                objUsuarios.cmbCargo.SelectedIndex = objUsuarios.cmbCargo.FindStringExact(objUsuarios.dgvUsuarios[3, fila].Value.ToString());
+                if ((DateTime)objUsuarios.dgvUsuarios[8, fila].Value < objUsuarios.dtpFechaNacimiento.MinDate) objUsuarios.dtpFechaNacimiento.MinDate = (DateTime)objUsuarios.dgvUsuarios[8, fila].Value; // Usuario de mas de 60 años
                 objUsuarios.dtpFechaNacimiento.Value = (DateTime)objUsuarios.dgvUsuarios[8, fila].Value;
                 objUsuarios.txtDUI.Text = objUsuarios.dgvUsuarios[9, fila].Value.ToString();
                 objUsuarios.txtTelefono.Text = objUsuarios.dgvUsuarios[10, fila].Value.ToString();
@@ -437,13 +445,14 @@ namespace DalveRo.Controller.Usuarios
 
         private void RestaurarContra(object sender, EventArgs e) 
         {
+            if (objUsuarios.dgvUsuarios.CurrentRow == null) return; // Sin filas no hay usuario elegido
             int fila = objUsuarios.dgvUsuarios.CurrentRow.Index;
 
             NewPasswordVista objVista = new NewPasswordVista();
             objVista.txtUsuario.Text = objUsuarios.dgvUsuarios[1, fila].Value.ToString();
             objVista.BringToFront();
-            objVista.ShowDialog();
-            MessageBox.Show("La contraseña fue actualizada exitosamente", "Proceso Completado", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (objVista.ShowDialog() == DialogResult.OK)
+                MessageBox.Show("La contraseña fue actualizada exitosamente", "Proceso Completado", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
         }
     }

@@ -36,7 +36,7 @@ namespace DalveRo.Model.DAO
             }
             catch (SqlException ex) { MessageBox.Show(ex.Message); return false; }
             catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
-            finally { dbContext.getConnection().Close(); } // Cerramos la conexion
+            finally { command.Connection?.Close(); } // Cerramos la conexion
         }
     }
 }

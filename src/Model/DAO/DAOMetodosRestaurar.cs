@@ -28,7 +28,7 @@ namespace DalveRo.Model.DAO
             }
             catch (SqlException ex) { MessageBox.Show(ex.Message); return false; }
             catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
-            finally { dbContext.getConnection().Close(); } // Cerramos la conexion
+            finally { command.Connection?.Close(); } // Cerramos la conexion
         }
 
 
@@ -49,7 +49,7 @@ namespace DalveRo.Model.DAO
             }
             catch (SqlException ex) { MessageBox.Show(ex.Message); return false; }
             catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
-            finally { dbContext.getConnection().Close(); } // Cerramos la conexion
+            finally { command.Connection?.Close(); } // Cerramos la conexion
         }
 
 
@@ -76,7 +76,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -106,7 +106,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close();  // Cerramos la conexion
+                command.Connection?.Close();  // Cerramos la conexion
             }
 
         }
@@ -129,7 +129,7 @@ namespace DalveRo.Model.DAO
                 return comando.ExecuteNonQuery();
             }
             catch (Exception) { return -1; }
-            finally { dbContext.getConnection().Close(); }
+            finally { command.Connection?.Close(); }
         }
 
         public bool ComprobarPreguntas() // Metodo de validar pregunta
@@ -147,7 +147,7 @@ namespace DalveRo.Model.DAO
             }
             catch (SqlException ex) { MessageBox.Show(ex.Message); return false; }
             catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
-            finally { dbContext.getConnection().Close(); } // Cerramos la conexion
+            finally { command.Connection?.Close(); } // Cerramos la conexion
         }
 
         public DataSet ObtenerPreguntas()   // Metodo de carga de filas datagridview
@@ -171,7 +171,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -202,7 +202,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -216,11 +216,11 @@ namespace DalveRo.Model.DAO
                 SqlCommand SqlCommand = new SqlCommand("DELETE FROM Respuesta WHERE NombreUsuario = @param1", command.Connection);
                 SqlCommand.Parameters.AddWithValue("param1", Usuario);
 
-                return (SqlCommand.ExecuteReader().HasRows);
+                return SqlCommand.ExecuteNonQuery() > 0; // Borro al menos una respuesta
             }
             catch (SqlException ex) { MessageBox.Show(ex.Message); return false; }
             catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
-            finally { dbContext.getConnection().Close(); }
+            finally { command.Connection?.Close(); }
         }
 
 
@@ -237,7 +237,7 @@ namespace DalveRo.Model.DAO
                 return comando.ExecuteNonQuery();
             }
             catch (Exception) { return -1; }                   
-            finally { dbContext.getConnection().Close(); }
+            finally { command.Connection?.Close(); }
         }
 
 

@@ -34,7 +34,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -63,7 +63,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close();  // Cerramos la conexion
+                command.Connection?.Close();  // Cerramos la conexion
             }
 
         }
@@ -87,7 +87,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -111,7 +111,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -133,7 +133,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -155,7 +155,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -190,7 +190,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -221,7 +221,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -268,7 +268,7 @@ namespace DalveRo.Model.DAO
             }
             finally
             {
-                dbContext.getConnection().Close();
+                command.Connection?.Close();
             }
         }
 

@@ -37,7 +37,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -64,7 +64,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
         public DataSet ObtenerCuentas()
@@ -86,7 +86,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
         public DataSet ObtenerTransacion()
@@ -108,7 +108,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -149,7 +149,7 @@ namespace DalveRo.Models.DAO
             {
 
 
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -170,7 +170,7 @@ namespace DalveRo.Models.DAO
             finally
             {
 
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -198,7 +198,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -230,7 +230,7 @@ namespace DalveRo.Models.DAO
             {
 
 
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
         /// <summary>
@@ -269,7 +269,7 @@ namespace DalveRo.Models.DAO
             {
 
 
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
         
@@ -294,7 +294,7 @@ namespace DalveRo.Models.DAO
             }
             finally
             {
-                getConnection().Close();
+                this.command.Connection?.Close();
             }
         }
 
@@ -319,7 +319,7 @@ namespace DalveRo.Models.DAO
             {
 
 
-                this.command.Connection.Close();
+                this.command.Connection?.Close();
             }
         }
     }

@@ -16,7 +16,7 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
         public ReinicioDirectoController(ReinicioDirectoVitsa vista)
         {
             objReinicio = vista;
-            objReinicio.txtSearch.KeyPress += BuscarUsuario;
+            objReinicio.txtSearch.TextChanged += BuscarUsuario;
             objReinicio.btnComprobar.Click += ComprobarAdmin;
             objReinicio.txtSearch.LostFocus += ReiniciarTabla;
             objReinicio.tsmReinicioDirecto.Click += ReinicioDirecto;
@@ -85,6 +85,7 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
         void ReiniciarTabla(object sender , EventArgs e)
         {
+            if (objReinicio.txtSearch.Text.Trim() != "") return; // Conserva el resultado de la busqueda
             LlenarDataGridView();
         }
         void BuscarUsuario(object sender , EventArgs e )
@@ -106,10 +107,11 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
         void ReinicioDirecto(object sender , EventArgs e)
         {
+            if (objReinicio.dgvUsuarios.CurrentRow == null) return; // Sin filas no hay usuario elegido
             int fila = objReinicio.dgvUsuarios.CurrentRow.Index;
             CommonClasses codificador = new CommonClasses();
 
-            if (objReinicio.dgvUsuarios[1,fila].Value.ToString() != objReinicio.txtUsuario.Text)
+            if (objReinicio.dgvUsuarios[1,fila].Value.ToString() != objReinicio.txtUsuario.Text.Trim())
             {
 
                 string password = GenerarContraseña(12);

@@ -42,7 +42,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -75,7 +75,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -115,7 +115,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -147,7 +147,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -172,7 +172,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -203,7 +203,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 

@@ -43,7 +43,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -70,7 +70,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -99,7 +99,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -125,7 +125,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -155,7 +155,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -198,7 +198,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -234,7 +234,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -274,7 +274,7 @@ namespace DalveRo.Model.DAO.Balance
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 

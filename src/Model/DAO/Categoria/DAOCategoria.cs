@@ -36,7 +36,7 @@ namespace DalveRo.Model.DAO.Categoria
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -109,7 +109,7 @@ namespace DalveRo.Model.DAO.Categoria
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -139,7 +139,7 @@ namespace DalveRo.Model.DAO.Categoria
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
 
         }

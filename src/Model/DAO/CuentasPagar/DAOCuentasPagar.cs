@@ -61,7 +61,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         public DataSet ObtenerCuentasBusqueda(string valor)
@@ -86,7 +86,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
 
         }
@@ -111,7 +111,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
 
         }
@@ -144,7 +144,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         public int ActualizarCuentas()
@@ -184,7 +184,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -240,7 +240,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -263,7 +263,7 @@ namespace DalveRo.Model.DAO.CuentasPagar
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 

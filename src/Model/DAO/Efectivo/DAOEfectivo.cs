@@ -43,7 +43,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -77,7 +77,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -108,7 +108,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -135,7 +135,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -159,7 +159,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -186,7 +186,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -210,7 +210,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 
@@ -240,6 +240,10 @@ namespace DalveRo.Model.DAO.Efectivo
                 MessageBox.Show("Error al actualizar el registro: " + ex.Message, "Error 24-EF", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return -1;
             }
+            finally
+            {
+                command.Connection?.Close();
+            }
         }
 
         /// <summary>
@@ -264,7 +268,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -287,7 +291,7 @@ namespace DalveRo.Model.DAO.Efectivo
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
 

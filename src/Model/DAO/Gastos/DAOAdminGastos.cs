@@ -19,6 +19,7 @@ namespace DalveRo.Model.DAO.Gastos
         /// </summary>
         public int RegistrarGasto()
         {
+            int AgregarGasto = 0; // Filas que agrego este ingreso
             try
             {
                 Command.Connection = dbContext.getConnection();
@@ -27,7 +28,7 @@ namespace DalveRo.Model.DAO.Gastos
                 command.Parameters.AddWithValue("ConceptoGasto", ConceptoGasto1);
                 command.Parameters.AddWithValue("MontoGasto", MontoGasto1);
 
-                int AgregarGasto = command.ExecuteNonQuery();
+                AgregarGasto = command.ExecuteNonQuery();
 
                 if (AgregarGasto == 1)
                 {
@@ -41,14 +42,14 @@ namespace DalveRo.Model.DAO.Gastos
             }
             catch (Exception)
             {
-                // If RollBack itself throws here, that exception leaves the method once finally
-                // has run, and no -1 is returned.
-                RollBack(); // Realiza el rollback si ocurre algún error
+                // A failed insert added no row, and IdGastos1 may hold another expense that
+                // RollBack would delete, so it runs only when this insert added rows.
+                if (AgregarGasto > 0) RollBack(); // Realiza el rollback si ocurre algún error
                 return -1;
             }
             finally
             {
-                Command.Connection.Close();
+                Command.Connection?.Close();
             }
         }
         /// <summary>
@@ -86,7 +87,7 @@ namespace DalveRo.Model.DAO.Gastos
             }
             finally
             {
-                Command.Connection.Close();
+                Command.Connection?.Close();
             }
 
         } 
@@ -113,7 +114,7 @@ namespace DalveRo.Model.DAO.Gastos
             }
             finally
             {
-                dbContext.getConnection().Close();
+                Command.Connection?.Close();
             }
         }
         /// <summary>
@@ -141,7 +142,7 @@ namespace DalveRo.Model.DAO.Gastos
             }
             finally
             {
-                dbContext.getConnection().Close();
+                Command.Connection?.Close();
             }
         }
         /// <summary>
@@ -162,7 +163,7 @@ namespace DalveRo.Model.DAO.Gastos
             }
             finally
             {
-                dbContext.getConnection().Close();
+                Command.Connection?.Close();
             }
         }
 

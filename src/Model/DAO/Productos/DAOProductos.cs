@@ -43,7 +43,7 @@ namespace DalveRo.Model.DAO.Productos
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         } 
         public DataSet ObtenerCategoria()
@@ -68,7 +68,7 @@ namespace DalveRo.Model.DAO.Productos
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -95,7 +95,7 @@ namespace DalveRo.Model.DAO.Productos
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
         }
         /// <summary>
@@ -177,7 +177,7 @@ namespace DalveRo.Model.DAO.Productos
             }
             finally
             {
-                command.Connection.Close();
+                command.Connection?.Close();
             }
 
         }

@@ -22,7 +22,7 @@ namespace DalveRo.Model.DAO.Usuario
             {
                 cryptoRng.GetBytes(tokenBuffer);
             }
-                return (BitConverter.ToUInt32(tokenBuffer, 0) % 10000).ToString("D4");
+                return (BitConverter.ToUInt32(tokenBuffer, 0) % (uint)Math.Pow(10, length)).ToString("D" + length);
         }
 
        

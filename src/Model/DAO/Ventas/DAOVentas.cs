@@ -37,7 +37,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
 
         }
@@ -66,7 +66,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -93,7 +93,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -120,7 +120,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -152,7 +152,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close(); // Cerramos la conexion
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -181,7 +181,7 @@ namespace DalveRo.Model.DAO.Ventas
             }
             finally
             {
-                command.Connection.Close();  // Cerramos la conexion
+                command.Connection?.Close();  // Cerramos la conexion
             }
 
         }
@@ -202,6 +202,10 @@ namespace DalveRo.Model.DAO.Ventas
                 MessageBox.Show(ex.Message + "No se pudo eliminar la información, verifique su conexión a internet o que el acceso al servidor o base de datos estén activos", "Error 07-VE",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return -1;
+            }
+            finally
+            {
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
@@ -228,6 +232,10 @@ namespace DalveRo.Model.DAO.Ventas
                 MessageBox.Show(ex.Message + "No se pudo actualizar la información, verifique su conexión a internet o que el acceso al servidor o base de datos estén activos", "Error 08-VE",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return -1;
+            }
+            finally
+            {
+                command.Connection?.Close(); // Cerramos la conexion
             }
         }
 
