@@ -48,7 +48,7 @@ namespace DalveRo.Controller.Usuarios
             objUsuarios.txtTelefono.Clear();
             objUsuarios.txtUsuario.Clear();
             objUsuarios.txtContra.Clear();
-            objUsuarios.dtpFechaNacimiento.MinDate = DateTime.Today.AddYears(-60);
+            LimitedeFechas(); // Devuelve la fecha minima que ActualizarUsuario pudo bajar
             objUsuarios.dtpFechaNacimiento.MaxDate = DateTime.Today.AddYears(-18);
         }
 

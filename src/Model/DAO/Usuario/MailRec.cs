@@ -15,30 +15,27 @@ namespace DalveRo.Model.DAO.Usuario
             SqlCommand SelectCmd = new SqlCommand();
             SelectCmd.Connection = DalveRo.Model.DAO.dbContext.getConnection();
 
-            using (SqlConnection primera = SelectCmd.Connection) // Cierra las dos conexiones y el lector
+            using (SelectCmd.Connection) // Al salir cierra la conexion y el lector
             {
-                using (SelectCmd.Connection = DalveRo.Model.DAO.dbContext.getConnection())
+                SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", SelectCmd.Connection);
+                command.Parameters.AddWithValue("user", mailUserReqMail);
+                SqlDataReader info = command.ExecuteReader();
+                if (info.Read())
                 {
-                    SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", SelectCmd.Connection);
-                    command.Parameters.AddWithValue("user", mailUserReqMail);
-                    SqlDataReader info = command.ExecuteReader();
-                    if (info.Read())
-                    {
-                        string person = info.GetString(6) + " " + info.GetString(7);
+                    string person = info.GetString(6) + " " + info.GetString(7);
 
-                        // Pin a enviar
-                        recPin = PinGenerator();
-                        Usuario = mailUserReqMail;
-                        string mailDest = info.GetString(11);
+                    // Pin a enviar
+                    recPin = PinGenerator();
+                    Usuario = mailUserReqMail;
+                    string mailDest = info.GetString(11);
 
-                        SuppMail sendRecMail = new SuppMail();
-                        sendRecMail.sendMail("SISTEMA MFM: PIN Para Recuperación", "Hola, " + person + ", este es su PIN para recuperar su contraseña:\n" + recPin + "\n Tras ingresar el anterior, por favor, siga el proceso y cambie su contraseña." + "\nAtte:\nSistema Micro Floral Manage (Este es un mensaje automatizado)", mailDest);
-                        return "Enviamos un PIN al correo:\n" + mailDest + "\nPor favor, revisa tu Email.";
-                    }
-                    else
-                    {
-                        return "Error MA-01:\nLo sentimos, no pudimos enviar la recuperación a tu correo. Intenta otro método.";
-                    }
+                    SuppMail sendRecMail = new SuppMail();
+                    sendRecMail.sendMail("SISTEMA MFM: PIN Para Recuperación", "Hola, " + person + ", este es su PIN para recuperar su contraseña:\n" + recPin + "\n Tras ingresar el anterior, por favor, siga el proceso y cambie su contraseña." + "\nAtte:\nSistema Micro Floral Manage (Este es un mensaje automatizado)", mailDest);
+                    return "Enviamos un PIN al correo:\n" + mailDest + "\nPor favor, revisa tu Email.";
+                }
+                else
+                {
+                    return "Error MA-01:\nLo sentimos, no pudimos enviar la recuperación a tu correo. Intenta otro método.";
                 }
             }
          
