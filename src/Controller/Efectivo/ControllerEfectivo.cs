@@ -335,9 +335,7 @@ namespace DalveRo.Controller.Efectivo
                 MessageBox.Show("Por favor, complete todos los campos requeridos", "Error 06-EF", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            DateTime fecha = objVista.dtFecha.Value.Date;
-
-            if (fecha > DateTime.Today)
+            if (objVista.dtFecha.Value.Date > DateTime.Today)
             {
                 MessageBox.Show("La fecha seleccionada no puede ser mayor que la fecha de hoy.", "Error 07-EF", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -46,8 +46,7 @@ namespace DalveRo.Controller.First_Use
                         DAOFirstUse objUsuarioIngresado = new DAOFirstUse();
                         CommonClasses objCommonC = new CommonClasses();
                         objUsuarioIngresado.User = objFirstUse.txtFirstUser.Text.Trim();
-                        string contrasenaEncriptada = objCommonC.sha256(objFirstUse.txtFirstContra.Text);
-                        objUsuarioIngresado.Password = contrasenaEncriptada;
+                        objUsuarioIngresado.Password = objCommonC.sha256(objFirstUse.txtFirstContra.Text);
                         objUsuarioIngresado.Role = 1;
 
                         int respuesta = 0;
@@ -134,8 +133,7 @@ namespace DalveRo.Controller.First_Use
 
         private void LimitedeFechas(object sender, EventArgs e)
         {
-            DateTime fechaMinima = DateTime.Today;
-            objFirstUse.dptFirstBirthday.MinDate = fechaMinima.AddYears(-60);
+            objFirstUse.dptFirstBirthday.MinDate = DateTime.Today.AddYears(-60);
             objFirstUse.dptFirstBirthday.MaxDate = DateTime.Today.AddYears(-18);
         }
 

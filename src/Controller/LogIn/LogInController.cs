@@ -53,9 +53,7 @@ namespace DalveRo.Controller.LogIn
                 var objlogIn = new DAOLogIn();
                 CommonClasses sha256 = new CommonClasses();
                 objlogIn.Username = objLogIn.txtUsuario.Text;
-                var password = sha256.sha256(objLogIn.txtContraseña.Text);
-
-                objlogIn.Password = password;
+                objlogIn.Password = sha256.sha256(objLogIn.txtContraseña.Text);
                 if (objlogIn.ValidarLogin())
                 {
 

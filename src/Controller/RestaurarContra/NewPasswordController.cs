@@ -29,8 +29,7 @@ namespace DalveRo.Controller.RestaurarContra
                     DAOMetodosRestaurar objDAORestaurar = new DAOMetodosRestaurar();
                     objDAORestaurar.Usuario = objPassword.txtUsuario.Text.Trim();
                     //Pasa el texto hasheado al objeto.
-                    string cPassword = objCommon.sha256(objPassword.txtPassword.Text.Trim());
-                    objDAORestaurar.Password = cPassword;
+                    objDAORestaurar.Password = objCommon.sha256(objPassword.txtPassword.Text.Trim());
 
                     if (objDAORestaurar.NewPassword() == 1)
                     {

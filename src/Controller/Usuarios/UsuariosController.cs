@@ -63,8 +63,7 @@ namespace DalveRo.Controller.Usuarios
 
         private void LimitedeFechas()
         {
-            DateTime objFecha = DateTime.Today;
-            objUsuarios.dtpFechaNacimiento.MinDate = objFecha.AddYears(-60);
+            objUsuarios.dtpFechaNacimiento.MinDate = DateTime.Today.AddYears(-60);
             objUsuarios.dtpFechaNacimiento.MaxDate = DateTime.Today.AddYears(-18);
         }
 
@@ -184,8 +183,7 @@ namespace DalveRo.Controller.Usuarios
                 CommonClasses objCommon = new CommonClasses();
 
                 objUsuariosDAO.Usuario = objUsuarios.txtUsuario.Text.Trim();
-                string pass = objCommon.sha256(objUsuarios.txtContra.Text);
-                objUsuariosDAO.Password = pass;
+                objUsuariosDAO.Password = objCommon.sha256(objUsuarios.txtContra.Text);
                 objUsuariosDAO.IdCargo = (int)objUsuarios.cmbCargo.SelectedValue;
 
 

@@ -104,17 +104,14 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
                 estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta1.SelectedValue;
 
-                var codificadorRespuesta1 = codificador.sha256(objPreguntas.txtRespuesta1.Text.Trim());
-
-                estadoValidado.Respuesta = codificadorRespuesta1;
+                estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta1.Text.Trim());
                 if (estadoValidado.ComprobarRespuesta())
                 {
 
                     if (objPreguntas.cmbPregunta2.Text != objPreguntas.cmbPregunta1.Text)
                     {
                         estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta2.SelectedValue;
-                        var codificadorRespuesta2 = codificador.sha256(objPreguntas.txtRespuesta2.Text.Trim());
-                        estadoValidado.Respuesta = codificadorRespuesta2;
+                        estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta2.Text.Trim());
                         if (estadoValidado.ComprobarRespuesta())
                         {
 
@@ -123,8 +120,7 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
                             {
 
                                 estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta3.SelectedValue;
-                                var codificadorRespuesta3 = codificador.sha256(objPreguntas.txtRespuesta3.Text.Trim());
-                                estadoValidado.Respuesta = codificadorRespuesta3;
+                                estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta3.Text.Trim());
                                 if (estadoValidado.ComprobarRespuesta())
                                 {
                                     MessageBox.Show("Todas las respuesta fueron correctas",
@@ -216,23 +212,17 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
                         estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta1.SelectedValue;
 
-                        var codificadorRespuesta1 = codificador.sha256(objPreguntas.txtRespuesta1.Text.Trim());
-
-                        estadoValidado.Respuesta = codificadorRespuesta1;
+                        estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta1.Text.Trim());
                         if(estadoValidado.AgregarPreguntas() == 1)
                         {
                             estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta2.SelectedValue;
 
-                            var codificadorRespuesta2 = codificador.sha256(objPreguntas.txtRespuesta2.Text.Trim());
-
-                            estadoValidado.Respuesta = codificadorRespuesta2;
+                            estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta2.Text.Trim());
                             if(estadoValidado.AgregarPreguntas() == 1)
                             {
                                 estadoValidado.IdPregunta = (int)objPreguntas.cmbPregunta3.SelectedValue;
 
-                                var codificadorRespuesta3 = codificador.sha256(objPreguntas.txtRespuesta3.Text.Trim());
-
-                                estadoValidado.Respuesta = codificadorRespuesta3;
+                                estadoValidado.Respuesta = codificador.sha256(objPreguntas.txtRespuesta3.Text.Trim());
                                 if (estadoValidado.AgregarPreguntas()==1)
                                 {
                                     MessageBox.Show("Todas las respuesta fueron Agregadas",

@@ -52,9 +52,7 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
                 objValidado.Usuario = objReinicio.txtUsuario.Text.Trim();
 
-                var password = sha256.sha256(objReinicio.txtContra.Text.Trim());
-
-                objValidado.Password = password;
+                objValidado.Password = sha256.sha256(objReinicio.txtContra.Text.Trim());
 
                 if (objValidado.ComprobarAdmin())
                 {
@@ -116,11 +114,9 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
 
                 string password = GenerarContraseña(12);
 
-                var codificada = codificador.sha256(password);
-
                 var objUsuario = new DAOMetodosRestaurar();
                 objUsuario.Usuario = objReinicio.dgvUsuarios[1, fila].Value.ToString();
-                objUsuario.Password = codificada;
+                objUsuario.Password = codificador.sha256(password);
 
 
                 if (objUsuario.NewPassword() == 1)

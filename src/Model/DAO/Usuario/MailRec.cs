@@ -12,12 +12,9 @@ namespace DalveRo.Model.DAO.Usuario
 
         public string mailRecPass(string mailUserReqMail)
         {
-            SqlCommand SelectCmd = new SqlCommand();
-            SelectCmd.Connection = DalveRo.Model.DAO.dbContext.getConnection();
-
-            using (SelectCmd.Connection) // Al salir cierra la conexion y el lector
+            using (SqlConnection conexion = DalveRo.Model.DAO.dbContext.getConnection()) // Al salir cierra la conexion y el lector
             {
-                SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", SelectCmd.Connection);
+                SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", conexion);
                 command.Parameters.AddWithValue("user", mailUserReqMail);
                 SqlDataReader info = command.ExecuteReader();
                 if (info.Read())

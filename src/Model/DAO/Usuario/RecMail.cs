@@ -15,8 +15,6 @@ namespace DalveRo.Model.DAO.Usuario
 
         public string PinGenerator(int length = 4)
         {
-            CommonClasses serverConn = new CommonClasses();
-
             byte[] tokenBuffer = new byte[4];
             using (RNGCryptoServiceProvider cryptoRng = new RNGCryptoServiceProvider())
             {
