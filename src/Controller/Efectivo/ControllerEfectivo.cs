@@ -12,7 +12,7 @@ namespace DalveRo.Controller.Efectivo
         private EfectivoVista objVista;
         private int originalTipoTransaccion;
         private string originalConcepto;
-        private DateTime originalFechaLimite;
+        private DateTime originalFecha;
         private decimal originalMonto;
         private bool esNuevoRegistro = true; // Indica si es un nuevo registro o no
 
@@ -212,8 +212,8 @@ namespace DalveRo.Controller.Efectivo
                 // Convertir el valor de la celda a DateTime y asignarlo al control DateTimePicker
                 try
                 {
-                    DateTime fechaLimite = Convert.ToDateTime(objVista.dgvEfectivo[2, index].Value);
-                    objVista.dtFecha.Value = fechaLimite;
+                    DateTime fecha = Convert.ToDateTime(objVista.dgvEfectivo[2, index].Value);
+                    objVista.dtFecha.Value = fecha;
                 }
                 catch (FormatException)
                 {
@@ -229,7 +229,7 @@ namespace DalveRo.Controller.Efectivo
                 // Guardar valores en variables
                 originalTipoTransaccion = (int)objVista.cmbIdTipoTransacción.SelectedValue;
                 originalConcepto = objVista.txtConcepto.Text;
-                originalFechaLimite = objVista.dtFecha.Value;
+                originalFecha = objVista.dtFecha.Value;
                 originalMonto = decimal.Parse(objVista.txtMonto.Text);
                 objVista.btnGuardar.Enabled = false;
                 objVista.btnActualizar.Enabled = false;
@@ -290,13 +290,13 @@ namespace DalveRo.Controller.Efectivo
 
                 // Obtener el monto del registro que se va a eliminar y su tipo de transacción
                 decimal montoEliminado = decimal.Parse(objVista.dgvEfectivo[4, index].Value.ToString());
-                bool esGanancia = int.Parse(objVista.dgvEfectivo[1, index].Value.ToString()) == 1;
+                bool esGasto = int.Parse(objVista.dgvEfectivo[1, index].Value.ToString()) == 1;
 
                 // Obtener el saldo total actual
                 decimal saldoTotalActual = objEfectivo.ObtenerSaldoTotal();
 
                 // Calcular el nuevo saldo
-                decimal nuevoSaldo = esGanancia ? saldoTotalActual + montoEliminado : saldoTotalActual - montoEliminado;
+                decimal nuevoSaldo = esGasto ? saldoTotalActual + montoEliminado : saldoTotalActual - montoEliminado;
 
                 // Actualizar el saldo en todos los registros antes de la eliminación
                 int saldoActualizado = objEfectivo.ActualizarSaldoEnTodosLosRegistros(nuevoSaldo);
@@ -582,7 +582,7 @@ namespace DalveRo.Controller.Efectivo
         {
             if (!esNuevoRegistro)
             {
-                if (objVista.dtFecha.Value != originalFechaLimite)
+                if (objVista.dtFecha.Value != originalFecha)
                 {
                     objVista.btnActualizar.Enabled = true;
                 }

@@ -50,11 +50,11 @@ namespace DalveRo.Controller.LogIn
             if (!string.IsNullOrEmpty(objLogIn.txtUsuario.Text) && !string.IsNullOrEmpty(objLogIn.txtContraseña.Text))
             {
 
-                var objlogIn = new DAOLogIn();
+                var objDAOLogIn = new DAOLogIn();
                 CommonClasses sha256 = new CommonClasses();
-                objlogIn.Username = objLogIn.txtUsuario.Text;
-                objlogIn.Password = sha256.sha256(objLogIn.txtContraseña.Text);
-                if (objlogIn.ValidarLogin())
+                objDAOLogIn.Username = objLogIn.txtUsuario.Text;
+                objDAOLogIn.Password = sha256.sha256(objLogIn.txtContraseña.Text);
+                if (objDAOLogIn.ValidarLogin())
                 {
 
                     MessageBox.Show("Datos Correctos. Bienvenido",

@@ -28,9 +28,9 @@ using System.Windows.Forms;
 
             private void LlenarComboCategoria()
             {
-                var inventarioDAO = new DAOProductos();
+                var productoDAO = new DAOProductos();
 
-                DataSet data = inventarioDAO.ObtenerCategoria();
+                DataSet data = productoDAO.ObtenerCategoria();
                 objVista.cmbCategoriaAc.DataSource = data.Tables["Categoria"];
                 objVista.cmbCategoriaAc.DisplayMember = "TipoCategoria";
                 objVista.cmbCategoriaAc.ValueMember = "IdCategoria";
@@ -128,9 +128,9 @@ using System.Windows.Forms;
             {
                 if (objVista.txtBucarProducto.Text != "" || objVista.txtBucarProducto.Text != " ")
                 {
-                    var inventarioDAO = new DAOProductos();
+                    var productoDAO = new DAOProductos();
 
-                    DataSet data = inventarioDAO.ObtenerProductosBusqueda(objVista.txtBucarProducto.Text.Trim());
+                    DataSet data = productoDAO.ObtenerProductosBusqueda(objVista.txtBucarProducto.Text.Trim());
                     objVista.dgvAcProductos.DataSource = data.Tables["InventarioView"];
                 }
                 else

@@ -15,7 +15,6 @@ namespace DalveRo.Controller.RestaurarContra
 
         //DataBase
         MailRec daoMailRec = new MailRec();
-        DAOMetodosRestaurar dmres = new DAOMetodosRestaurar();
 
         public RecPasCon(PorCorreoVista vista)
         {
@@ -24,9 +23,9 @@ namespace DalveRo.Controller.RestaurarContra
             objVista.btnComprobarPin.Click += ComprobarPin;
         }
 
-        public string mailRecPass(String mailUserReqMail)
+        public string mailRecPass(String usuario)
         {
-            return daoMailRec.mailRecPass(mailUserReqMail);
+            return daoMailRec.mailRecPass(usuario);
         }
 
         void EnviarPin(object sender, EventArgs e)

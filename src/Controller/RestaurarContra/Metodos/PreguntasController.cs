@@ -62,21 +62,21 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
         {
 
             DAOMetodosRestaurar preDAO = new DAOMetodosRestaurar();
-            DataSet task1 = preDAO.ObtenerPreguntas();
+            DataSet datosTabla1 = preDAO.ObtenerPreguntas();
 
-            objPreguntas.cmbPregunta1.DataSource = task1.Tables["Preguntas"];
+            objPreguntas.cmbPregunta1.DataSource = datosTabla1.Tables["Preguntas"];
             objPreguntas.cmbPregunta1.DisplayMember = "ConceptoPregunta";
             objPreguntas.cmbPregunta1.ValueMember = "IdPreguntas";
 
-            DataSet task2 = preDAO.ObtenerPreguntas();
+            DataSet datosTabla2 = preDAO.ObtenerPreguntas();
 
-            objPreguntas.cmbPregunta2.DataSource = task2.Tables["Preguntas"];
+            objPreguntas.cmbPregunta2.DataSource = datosTabla2.Tables["Preguntas"];
             objPreguntas.cmbPregunta2.DisplayMember = "ConceptoPregunta";
             objPreguntas.cmbPregunta2.ValueMember = "IdPreguntas";
 
-            DataSet task3 = preDAO.ObtenerPreguntas();
+            DataSet datosTabla3 = preDAO.ObtenerPreguntas();
 
-            objPreguntas.cmbPregunta3.DataSource = task3.Tables["Preguntas"];
+            objPreguntas.cmbPregunta3.DataSource = datosTabla3.Tables["Preguntas"];
             objPreguntas.cmbPregunta3.DisplayMember = "ConceptoPregunta";
             objPreguntas.cmbPregunta3.ValueMember = "IdPreguntas";
 
@@ -128,9 +128,9 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
                                             MessageBoxButtons.OK,
                                             MessageBoxIcon.Asterisk);
 
-                                    NewPasswordVista objPIN = new NewPasswordVista();
-                                    objPIN.txtUsuario.Text = objPreguntas.txtUsuario.Text;
-                                    objPIN.ShowDialog();
+                                    NewPasswordVista objNueva = new NewPasswordVista();
+                                    objNueva.txtUsuario.Text = objPreguntas.txtUsuario.Text;
+                                    objNueva.ShowDialog();
                                     objPreguntas.Close();
 
                                 }

@@ -26,9 +26,9 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
         {
         
                 DAOMetodosRestaurar objUsuario = new DAOMetodosRestaurar();
-                DataSet dataTable = objUsuario.ObtenerUsuarios();
+                DataSet data = objUsuario.ObtenerUsuarios();
 
-                objReinicio.dgvUsuarios.DataSource = dataTable.Tables["UsuariosView"];
+                objReinicio.dgvUsuarios.DataSource = data.Tables["UsuariosView"];
                 objReinicio.dgvUsuarios.Columns[0].Visible = false;
                 objReinicio.dgvUsuarios.Columns[2].Visible = false;
                 objReinicio.dgvUsuarios.Columns[5].Visible = false;

@@ -10,12 +10,12 @@ namespace DalveRo.Model.DAO.Usuario
     {
         public string recPin; // Ultimo PIN enviado, para el usuario en Usuario
 
-        public string mailRecPass(string mailUserReqMail)
+        public string mailRecPass(string usuario)
         {
             using (SqlConnection conexion = DalveRo.Model.DAO.dbContext.getConnection()) // Al salir cierra la conexion y el lector
             {
                 SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", conexion);
-                command.Parameters.AddWithValue("user", mailUserReqMail);
+                command.Parameters.AddWithValue("user", usuario);
                 SqlDataReader info = command.ExecuteReader();
                 if (info.Read())
                 {
@@ -23,7 +23,7 @@ namespace DalveRo.Model.DAO.Usuario
 
                     // Pin a enviar
                     recPin = PinGenerator();
-                    Usuario = mailUserReqMail;
+                    Usuario = usuario;
                     string mailDest = info.GetString(11);
 
                     SuppMail sendRecMail = new SuppMail();
