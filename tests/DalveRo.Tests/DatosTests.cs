@@ -32,7 +32,7 @@ namespace DalveRo.Tests
         static int Venta(int producto) => new DAOVentas
         {
             fechaVentas = DateTime.Today, idTipoIngresoVentas = 1, montoVentas = 12.5m, conceptoVentas = "Venta de prueba", idProducto = producto, cantidadProducto = 2
-        }.RegistrarInventario();
+        }.RegistrarVenta();
 
         [Fact]
         public void ProductsAreRenamedRecategorisedSearchedAndDeletedUnlessInUse()
@@ -67,18 +67,18 @@ namespace DalveRo.Tests
         [Fact]
         public void FixedAssetsKeepTheirTotalAsBalance()
         {
-            var dao = new DAOActivoFijo { ConceptoActivofijo = "Camion de reparto", FechaActivofijo = DateTime.Today, CantidadActivoFijo = 1, MontoActivoFijo = 8000 };
+            var dao = new DAOActivoFijo { ConceptoActivoFijo = "Camion de reparto", FechaActivoFijo = DateTime.Today, CantidadActivoFijo = 1, MontoActivoFijo = 8000 };
             Assert.Equal(1, dao.RegistrarActivoFijo());
             dao.ActualizarSaldoActivoFijo();
             DataRow fila = dao.ObtenerActivoBusqueda("Camion de rep").Tables["ViewtbActivoFijo"].Rows.Cast<DataRow>().Single();
-            dao.IdActivofijo = Convert.ToInt32(fila[0]);
-            dao.CantidadActivofijo = 2; dao.MontoActivofijo = 9000;
+            dao.IdActivoFijo = Convert.ToInt32(fila[0]);
+            dao.CantidadActivoFijo = 2; dao.MontoActivoFijo = 9000;
             Assert.Equal(1, dao.ActualizarActivoFijo());
             dao.ActualizarSaldoActivoFijo();
-            Assert.Equal(Db.Scalar("SELECT SUM(MontoActivoFijo) FROM tbActivoFijo"), Db.Scalar("SELECT SaldoActivoFijo FROM tbActivoFijo WHERE IdActivoFijo = @p0", dao.IdActivofijo));
-            Assert.Equal(2, Db.Count("SELECT CantidadActivoFijo FROM tbActivoFijo WHERE IdActivoFijo = @p0", dao.IdActivofijo));
+            Assert.Equal(Db.Scalar("SELECT SUM(MontoActivoFijo) FROM tbActivoFijo"), Db.Scalar("SELECT SaldoActivoFijo FROM tbActivoFijo WHERE IdActivoFijo = @p0", dao.IdActivoFijo));
+            Assert.Equal(2, Db.Count("SELECT CantidadActivoFijo FROM tbActivoFijo WHERE IdActivoFijo = @p0", dao.IdActivoFijo));
             Assert.Equal(1, dao.EliminarActivoFijo());
-            Assert.Empty(dao.ObtenerActivoFijo().Tables["ViewtbActivoFijo"].Select("IdActivoFijo = " + dao.IdActivofijo));
+            Assert.Empty(dao.ObtenerActivoFijo().Tables["ViewtbActivoFijo"].Select("IdActivoFijo = " + dao.IdActivoFijo));
         }
 
         [Fact]
@@ -145,15 +145,15 @@ namespace DalveRo.Tests
             DataRow fila = dao.ObtenerVentasBusqueda("Venta de pru").Tables[0].Rows.Cast<DataRow>().Last();
             dao.idVentas = Convert.ToInt32(fila[0]); dao.fechaVentas = DateTime.Today; dao.idTipoIngresoVentas = 2; dao.montoVentas = 20;
             dao.conceptoVentas = "Venta corregida"; dao.idProducto = Producto("Rosas rojas"); dao.cantidadProducto = 3;
-            Assert.Equal(1, dao.ActualizarCuentas());
+            Assert.Equal(1, dao.ActualizarVenta());
             Cerrada(dao);
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM VentasView WHERE Concepto = @p0", "Venta corregida"));
             Assert.NotEmpty(dao.getcmbProducto().Tables[0].Rows);
             Assert.NotEmpty(dao.getcmbCat().Tables[0].Rows);
             Assert.NotNull(dao.getcmbInv());
-            Assert.Equal(1, dao.EliminarCuenta());
+            Assert.Equal(1, dao.EliminarVenta());
             Cerrada(dao);
-            Assert.Empty(dao.ObtenerCuentas().Tables[0].Select("Concepto = 'Venta corregida'"));
+            Assert.Empty(dao.ObtenerVentas().Tables[0].Select("Concepto = 'Venta corregida'"));
         }
 
         [Fact]

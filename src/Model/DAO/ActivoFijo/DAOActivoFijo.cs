@@ -26,8 +26,8 @@ namespace DalveRo.Model.DAO.ActivoFijo
                 //Empaquetado de la consulta
                 SqlCommand comando = new SqlCommand("INSERT INTO tbActivoFijo ( ConceptoActivoFijo, FechaActivoFijo, CantidadActivoFijo, MontoActivoFijo) " +
                     "VALUES (@param1, @param2, @param3, @param4)", command.Connection);
-                comando.Parameters.AddWithValue("param1", ConceptoActivofijo);
-                comando.Parameters.AddWithValue("param2", FechaActivofijo);
+                comando.Parameters.AddWithValue("param1", ConceptoActivoFijo);
+                comando.Parameters.AddWithValue("param2", FechaActivoFijo);
                 comando.Parameters.AddWithValue("param3", CantidadActivoFijo);
                 comando.Parameters.AddWithValue("param4", MontoActivoFijo);
 
@@ -154,14 +154,14 @@ namespace DalveRo.Model.DAO.ActivoFijo
         //Método para elimnar 
         public int EliminarActivoFijo()
         {
-            // Deletes by the inherited IdActivofijo. Returns 0 when nothing matched, or -1 on
+            // Deletes by the inherited IdActivoFijo. Returns 0 when nothing matched, or -1 on
             // failure.
             try
             {
                 command.Connection = dbContext.getConnection();
                 //Empaquetado de la consulta
                 SqlCommand comando = new SqlCommand("DELETE tbActivoFijo WHERE IdActivoFijo = @param1", command.Connection);
-                comando.Parameters.AddWithValue("param1", IdActivofijo);
+                comando.Parameters.AddWithValue("param1", IdActivoFijo);
                 return comando.ExecuteNonQuery(); //Ejecuta el comando
             }
             catch (Exception ex)
@@ -177,7 +177,7 @@ namespace DalveRo.Model.DAO.ActivoFijo
         }
 
         /// <summary>
-        /// Updates one asset by IdActivofijo from the inherited fields. Returns 0 if the id matches
+        /// Updates one asset by IdActivoFijo from the inherited fields. Returns 0 if the id matches
         /// nothing, or -1 on failure.
         /// </summary>
         public int ActualizarActivoFijo()
@@ -188,11 +188,11 @@ namespace DalveRo.Model.DAO.ActivoFijo
                 //Empaquetado de la consulta
                 SqlCommand comando = new SqlCommand("UPDATE tbActivoFijo SET ConceptoActivoFijo = @param1, FechaActivoFijo = @param2, " +
                     "CantidadActivoFijo = @param3, MontoActivoFijo = @param4 WHERE IdActivoFijo = @param5", command.Connection);
-                comando.Parameters.AddWithValue("param1", ConceptoActivofijo);
-                comando.Parameters.AddWithValue("param2", FechaActivofijo);
-                comando.Parameters.AddWithValue("param3", CantidadActivofijo);
-                comando.Parameters.AddWithValue("param4", MontoActivofijo);
-                comando.Parameters.AddWithValue("param5", IdActivofijo);
+                comando.Parameters.AddWithValue("param1", ConceptoActivoFijo);
+                comando.Parameters.AddWithValue("param2", FechaActivoFijo);
+                comando.Parameters.AddWithValue("param3", CantidadActivoFijo);
+                comando.Parameters.AddWithValue("param4", MontoActivoFijo);
+                comando.Parameters.AddWithValue("param5", IdActivoFijo);
                 return comando.ExecuteNonQuery(); //Ejecuta el comando
             }
             catch (Exception ex)

@@ -12,7 +12,7 @@ namespace DalveRo.Model.DAO.Ventas
         private SqlCommand command = new SqlCommand();
 
         // Metodo de carga de filas datagridview
-        public DataSet ObtenerCuentas()
+        public DataSet ObtenerVentas()
         {
 
             //Creamos un try and cath, para detectar si hay errores "exepciones"
@@ -24,10 +24,10 @@ namespace DalveRo.Model.DAO.Ventas
                 SqlCommand.ExecuteNonQuery();
                 SqlDataAdapter SqlData = new SqlDataAdapter(SqlCommand);
 
-                DataSet DsCuentas = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
+                DataSet DsVentas = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
 
-                SqlData.Fill(DsCuentas, "VentasView"); // Buscamos los registros en la tabla 
-                return DsCuentas;
+                SqlData.Fill(DsVentas, "VentasView"); // Buscamos los registros en la tabla 
+                return DsVentas;
             }
             catch (Exception ex)
             {
@@ -53,10 +53,10 @@ namespace DalveRo.Model.DAO.Ventas
                 SqlCommand.ExecuteNonQuery();
                 SqlDataAdapter SqlData = new SqlDataAdapter(SqlCommand);
 
-                DataSet DsCuentasCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
+                DataSet DsCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
 
-                SqlData.Fill(DsCuentasCombo, "Productos"); // Buscamos los registros en la tabla 
-                return DsCuentasCombo;
+                SqlData.Fill(DsCombo, "Productos"); // Buscamos los registros en la tabla 
+                return DsCombo;
             }
             catch (Exception ex)
             {
@@ -80,10 +80,10 @@ namespace DalveRo.Model.DAO.Ventas
                 SqlCommand.ExecuteNonQuery();
                 SqlDataAdapter SqlData = new SqlDataAdapter(SqlCommand);
 
-                DataSet DsCuentasCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
+                DataSet DsCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
 
-                SqlData.Fill(DsCuentasCombo, "TipoIngresoVentas"); // Buscamos los registros en la tabla 
-                return DsCuentasCombo;
+                SqlData.Fill(DsCombo, "TipoIngresoVentas"); // Buscamos los registros en la tabla 
+                return DsCombo;
             }
             catch (Exception ex)
             {
@@ -107,10 +107,10 @@ namespace DalveRo.Model.DAO.Ventas
                 SqlCommand.ExecuteNonQuery();
                 SqlDataAdapter SqlData = new SqlDataAdapter(SqlCommand);
 
-                DataSet DsCuentasCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
+                DataSet DsCombo = new DataSet(); // Para obtener solamente los datos de la base de datos, en este caso un clon.
 
-                SqlData.Fill(DsCuentasCombo, "Inventario"); // Buscamos los registros en la tabla 
-                return DsCuentasCombo;
+                SqlData.Fill(DsCombo, "Inventario"); // Buscamos los registros en la tabla 
+                return DsCombo;
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace DalveRo.Model.DAO.Ventas
         }
 
         // Metodo de Guardar
-        public int RegistrarInventario()
+        public int RegistrarVenta()
         
         {
           
@@ -187,7 +187,7 @@ namespace DalveRo.Model.DAO.Ventas
         }
 
         // Metodo de Eliminar
-        public int EliminarCuenta()
+        public int EliminarVenta()
         {
             // Creamos un try and cath, para detectar si hay errores "exepciones"
             try
@@ -210,7 +210,7 @@ namespace DalveRo.Model.DAO.Ventas
         }
 
         //  Metodo de Actualizar
-        public int ActualizarCuentas()
+        public int ActualizarVenta()
         {
             // Creamos un try and cath, para detectar si hay errores "exepciones"
             try

@@ -12,13 +12,11 @@ namespace DalveRo.Model.DTO.ActivoFijo
         private int cantidadActivoFijo;
         private decimal montoActivoFijo;
 
-        //Métodos// (RegistrarActivoFijo y ActualizarActivoFijo escriben la cantidad y el monto con otra mayuscula: un solo valor)
-        public int IdActivofijo { get => idActivoFijo; set => idActivoFijo = value; }
-        public string ConceptoActivofijo { get => conceptoActivoFijo; set => conceptoActivoFijo = value; }
-        public DateTime FechaActivofijo { get => fechaActivoFijo; set => fechaActivoFijo = value; }
+        //Métodos//
+        public int IdActivoFijo { get => idActivoFijo; set => idActivoFijo = value; }
+        public string ConceptoActivoFijo { get => conceptoActivoFijo; set => conceptoActivoFijo = value; }
+        public DateTime FechaActivoFijo { get => fechaActivoFijo; set => fechaActivoFijo = value; }
         public int CantidadActivoFijo { get => cantidadActivoFijo; set => cantidadActivoFijo = value; }
-        public int CantidadActivofijo { get => cantidadActivoFijo; set => cantidadActivoFijo = value; }
         public decimal MontoActivoFijo { get => montoActivoFijo; set => montoActivoFijo = value; }
-        public decimal MontoActivofijo { get => montoActivoFijo; set => montoActivoFijo = value; }
     }
 }
