@@ -51,9 +51,9 @@ namespace DalveRo.Controller.LogIn
             {
 
                 var objDAOLogIn = new DAOLogIn();
-                CommonClasses sha256 = new CommonClasses();
+                CommonClasses codificador = new CommonClasses();
                 objDAOLogIn.Username = objLogIn.txtUsuario.Text;
-                objDAOLogIn.Password = sha256.sha256(objLogIn.txtContraseña.Text);
+                objDAOLogIn.Password = codificador.sha256(objLogIn.txtContraseña.Text);
                 if (objDAOLogIn.ValidarLogin())
                 {
 

@@ -48,11 +48,11 @@ namespace DalveRo.Controller.RestaurarContra.Metodos
             if (!string.IsNullOrEmpty(objReinicio.txtUsuario.Text) && !string.IsNullOrEmpty(objReinicio.txtContra.Text))
             {
 
-                CommonClasses sha256 = new CommonClasses();
+                CommonClasses codificador = new CommonClasses();
 
                 objValidado.Usuario = objReinicio.txtUsuario.Text.Trim();
 
-                objValidado.Password = sha256.sha256(objReinicio.txtContra.Text.Trim());
+                objValidado.Password = codificador.sha256(objReinicio.txtContra.Text.Trim());
 
                 if (objValidado.ComprobarAdmin())
                 {
