@@ -212,8 +212,7 @@ namespace DalveRo.Controller.Efectivo
                 // Convertir el valor de la celda a DateTime y asignarlo al control DateTimePicker
                 try
                 {
-                    DateTime fecha = Convert.ToDateTime(objVista.dgvEfectivo[2, index].Value);
-                    objVista.dtFecha.Value = fecha;
+                    objVista.dtFecha.Value = Convert.ToDateTime(objVista.dgvEfectivo[2, index].Value);
                 }
                 catch (FormatException)
                 {

@@ -49,7 +49,6 @@ namespace DalveRo.Controller.Usuarios
             objUsuarios.txtUsuario.Clear();
             objUsuarios.txtContra.Clear();
             LimitedeFechas(); // Devuelve la fecha minima que ActualizarUsuario pudo bajar
-            objUsuarios.dtpFechaNacimiento.MaxDate = DateTime.Today.AddYears(-18);
         }
 
         private void CargaInicial(object sender, EventArgs e)

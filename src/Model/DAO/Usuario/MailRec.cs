@@ -12,7 +12,7 @@ namespace DalveRo.Model.DAO.Usuario
 
         public string mailRecPass(string usuario)
         {
-            using (SqlConnection conexion = DalveRo.Model.DAO.dbContext.getConnection()) // Al salir cierra la conexion y el lector
+            using (SqlConnection conexion = dbContext.getConnection()) // Al salir cierra la conexion y el lector
             {
                 SqlCommand command = new SqlCommand("SELECT * FROM UsuariosView WHERE Usuario = @user", conexion);
                 command.Parameters.AddWithValue("user", usuario);
